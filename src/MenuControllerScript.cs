@@ -1,4 +1,3 @@
-using CoverShot.Keeper;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,5 +1,4 @@
 using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 using UnityEngine;
 
 public class leaderboardsScript : MonoBehaviour

@@ -3,7 +3,6 @@ using UnityEngine.SceneManagement;
 using TMPro;
 using UnityEngine.UI;
 using GooglePlayGames;
-using UnityEngine.Apple.ReplayKit;
 
 /// <summary>
 /// One track entry in the level menu: shows its best time and lap count and starts its scene.
