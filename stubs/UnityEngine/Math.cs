@@ -145,7 +145,7 @@ namespace UnityEngine
         static float Degrees(double radians)
         {
             double d = radians * 180.0 / Math.PI % 360.0;
-            return (float)(d < 0 ? d + 360.0 : d);
+            return d < 0 ? (float)(d + 360.0) : d == 0 ? 0f : (float)d;
         }
 
         public static Quaternion Inverse(Quaternion q)
