@@ -57,15 +57,9 @@ public class settingsScript : MonoBehaviour
 		// Reads the same key SplashScreen.Awake loads, so the toggle matches the shared static.
 		SplashScreen.showPickupAnim = PlayerPrefs.GetInt("showPickupAnim", 1);
 
-		// This read is overwritten a few lines below with a default of 2, so an unsaved quality
-		// shows as HIGH here while SplashScreen and LODWater fall back to 0.
 		levelsQualitySettings = PlayerPrefs.GetInt("levelsQualitySettings", 0);
 		showKeysSettingsButton.gameObject.SetActive(false);
 		holdKeyToRunOption.gameObject.SetActive(false);
-
-		//set quality
-		levelsQualitySettings = PlayerPrefs.GetInt("levelsQualitySettings", 2);
-
 
 		// The dropdown index doubles as the index into screenWidths and screenHeights, so both
 		// arrays must list resolutions in dropdown order.

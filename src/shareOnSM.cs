@@ -48,7 +48,7 @@ public class shareOnSM : MonoBehaviour {
 		// after so it persists.
 		SplashScreen.globalPoints += 2000;
 		money.text = "Points: " + SplashScreen.globalPoints;
-		PlayerPrefs.SetInt ("MONEY", SplashScreen.globalPoints);
+		ZPlayerPrefs.SetInt ("MONEY", SplashScreen.globalPoints);
 	}
 
 	public void shareOnTwitter(){
@@ -75,7 +75,7 @@ public class shareOnSM : MonoBehaviour {
 		PlayerPrefs.SetInt ("twitterClicked", 1);
 		SplashScreen.globalPoints += 1000;
 		money.text = "Points: " + SplashScreen.globalPoints;
-		PlayerPrefs.SetInt ("MONEY", SplashScreen.globalPoints);
+		ZPlayerPrefs.SetInt ("MONEY", SplashScreen.globalPoints);
 	}
 
 	public void shareOnGooglePlus(){
@@ -92,6 +92,6 @@ public class shareOnSM : MonoBehaviour {
 		PlayerPrefs.SetInt ("googlePlusClicked", 1);
 		SplashScreen.globalPoints += 2000;
 		money.text = "Points: " + SplashScreen.globalPoints;
-		PlayerPrefs.SetInt ("MONEY", SplashScreen.globalPoints);
+		ZPlayerPrefs.SetInt ("MONEY", SplashScreen.globalPoints);
 	}
 }
