@@ -79,40 +79,26 @@ public static partial class Scenes
         buyButton.GetComponent<buyVehicle>().lockedCanvas = locked;
         GameObject colorChange = UI("ColorChange", main, typeof(colorChangeMenu));
 
-        NextVehicle next = UI("NextButton", main, typeof(Button), typeof(NextVehicle)).GetComponent<NextVehicle>();
-        next.colorChange = colorChange;
-        next.Ranger = cars[0];
-        next.Baja = cars[1];
-        next.LandRover = cars[2];
-        next.RallyCarOne = cars[3];
-        next.RallyCarTwo = cars[4];
-        next.monsterTruckOne = cars[5];
-        next.monsterTruckTwo = cars[6];
-        next.arielNomad = cars[7];
-        next.textCanvas = vehicleName;
-        next.lockedCanvas = locked;
-        next.vehicleText = vehicleName.GetComponent<Text>();
-        next.costsText = costs;
-        next.buyButton = buyButton.GetComponent<Button>();
-        next.vehicles = cars;
-        next.menuController = controller;
-        PreviousVehicle previous = UI("PreviousButton", main, typeof(Button), typeof(PreviousVehicle)).GetComponent<PreviousVehicle>();
-        previous.colorChange = colorChange;
-        previous.Ranger = cars[0];
-        previous.Baja = cars[1];
-        previous.LandRover = cars[2];
-        previous.RallyCarOne = cars[3];
-        previous.RallyCarTwo = cars[4];
-        previous.monsterTruckOne = cars[5];
-        previous.monsterTruckTwo = cars[6];
-        previous.arielNomad = cars[7];
-        previous.textCanvas = vehicleName;
-        previous.lockedCanvas = locked;
-        previous.vehicleText = vehicleName.GetComponent<Text>();
-        previous.costsText = costs;
-        previous.buyButton = buyButton.GetComponent<Button>();
-        previous.vehicles = cars;
-        previous.menuController = controller;
+        // The two carousel buttons read the same fields.
+        foreach (dynamic carousel in new MonoBehaviour[] { UI("NextButton", main, typeof(Button), typeof(NextVehicle)).GetComponent<NextVehicle>(), UI("PreviousButton", main, typeof(Button), typeof(PreviousVehicle)).GetComponent<PreviousVehicle>() })
+        {
+            carousel.colorChange = colorChange;
+            carousel.Ranger = cars[0];
+            carousel.Baja = cars[1];
+            carousel.LandRover = cars[2];
+            carousel.RallyCarOne = cars[3];
+            carousel.RallyCarTwo = cars[4];
+            carousel.monsterTruckOne = cars[5];
+            carousel.monsterTruckTwo = cars[6];
+            carousel.arielNomad = cars[7];
+            carousel.textCanvas = vehicleName;
+            carousel.lockedCanvas = locked;
+            carousel.vehicleText = vehicleName.GetComponent<Text>();
+            carousel.costsText = costs;
+            carousel.buyButton = buyButton.GetComponent<Button>();
+            carousel.vehicles = cars;
+            carousel.menuController = controller;
+        }
 
         StartButton start = UI("StartButton", main, typeof(Button), typeof(StartButton)).GetComponent<StartButton>();
         start.loadingCanvas = loading;
