@@ -48,8 +48,7 @@ public static partial class Scenes
         GameObject water = Obj("Water", null, typeof(LODWater));
         water.GetComponent<LODWater>().highQualityWater = Obj("HighWater", water);
         water.GetComponent<LODWater>().lowQualityWater = Obj("LowWater", water);
-        GameObject terrain = Obj("Terrain", null);
-        terrain.SetActive(false);
+        GameObject terrain = Inactive(Obj("Terrain", null));
         GameObject ground = Obj("Ground", null);
         GameObject billboard = Obj("Billboard", null, typeof(openBillboardAd));
         billboard.GetComponent<openBillboardAd>().billboard = billboard;
