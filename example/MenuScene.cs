@@ -71,7 +71,8 @@ public static partial class Scenes
         menu.money = points;
         controller.GetComponent<savingLoading>().money = points;
         GameObject vehicleName = Label("VehicleName", main, "TROOPER 4x4").gameObject;
-        GameObject locked = UI("LockedCanvas", main, typeof(Image));
+        // Hidden: the vehicle shown at start is owned (Ranger is free); nextVehicle shows it for locked ones.
+        GameObject locked = Inactive(UI("LockedCanvas", main, typeof(Image)));
         Text costs = Label("CostsText", locked, "");
         GameObject buyButton = UI("BuyButton", locked, typeof(Button), typeof(buyVehicle));
         buyButton.GetComponent<buyVehicle>().money = points;
