@@ -269,6 +269,8 @@ public class LevelControllerScript : MonoBehaviour
 
     public void changeCameraSettings()
     {
+        antialiasingOn = PlayerPrefs.GetInt("antialiasingOn", 1);
+        bloomOn = PlayerPrefs.GetInt("bloomOn", 1);
         ambientObscuranceOn = PlayerPrefs.GetInt("ambientObscuranceOn", 0);
         ambientOcclusionOn = PlayerPrefs.GetInt("ambientOcclusionOn", 0);
         colorCorrectionCurvesOn = PlayerPrefs.GetInt("colorCorrectionCurvesOn", 0);
@@ -321,8 +323,6 @@ public class LevelControllerScript : MonoBehaviour
         //starter cam
         for (int i = 0; i < actionCameras.Length; i++)
         {
-            antialiasingOn = PlayerPrefs.GetInt("antialiasingOn", 1);
-            bloomOn = PlayerPrefs.GetInt("bloomOn", 1);
 
             if (antialiasingOn == 0)
             {

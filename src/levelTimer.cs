@@ -75,16 +75,15 @@ public class levelTimer : MonoBehaviour
                 // instead of being recorded.
                 if (finishedTime > 20)
                 {
-                    bestTime = (int)finishedTime;
+                    bestTime = (int)finishedTime / 1000;
                     //submitting to GooglePlay                
 
-                    GetComponent<LevelControllerScript>().levelFinishline.GetComponent<leaderboardsScript>().best = bestTime;
+                    GetComponent<LevelControllerScript>().levelFinishline.GetComponent<leaderboardsScript>().best = (int)finishedTime;
 
                     GetComponent<LevelControllerScript>().levelFinishline.GetComponent<leaderboardsScript>().reportScore();
 
-                    // The leaderboard receives milliseconds, while PlayerPrefs stores the value
-                    // divided by 1000 as whole seconds.
-                    PlayerPrefs.SetInt("bestTime" + levelName, bestTime / 1000);
+                    // The leaderboard receives milliseconds, while PlayerPrefs stores whole seconds.
+                    PlayerPrefs.SetInt("bestTime" + levelName, bestTime);
                     print("New best time in seconds: " + bestTime);
 
                     GetComponent<LevelControllerScript>().selectedCar.GetComponent<PlayerCarStuff>().pointsEarnedText.transform.parent.gameObject.SetActive(true);
