@@ -25,7 +25,7 @@ namespace EVP
     {
         public void Repair()
         {
-            Debug.Log("VehicleDamage: " + name + " repaired");
+            Debug.Log("VehicleDamage: " + gameObject.name + " repaired");
         }
     }
 
