@@ -41,7 +41,7 @@ public class RaceTests
     /// <summary>
     /// Whether the saved balance (kept encrypted by ZPlayerPrefs) is this many points.
     /// </summary>
-    static void AssertBalance(Game game, int points)
+    internal static void AssertBalance(Game game, int points)
     {
         string[] expected = File.ReadAllLines(new Game().Money(points).PrefsFile)[0].Split('\t');
         Assert.Equal(expected[2], game.Stored(expected[1]));
@@ -188,6 +188,7 @@ public class RaceTests
             + Car + " ChestCollider\nshow EarnedPoints\nshow ChestPickup\nshow CoinSound\ntrigger " + Car + " FixCollider\nshow HealthImage\nshow FixPickup\nshow AirWrenchSound\nclick EarnedPointsPopup disableText\nshow EarnedPointsPopup");
         Assert.Contains("size (90.00, 14.50)", Shows(output, "HealthImage")[0]);
         Assert.Contains("velocity", Game.Shown(output, "LicensePlate"));
+        Assert.Contains("text \"player\"", Game.Shown(output, "LicensePlate"));
         Assert.Equal(new[] { "+250", "+500" }, Shows(output, "EarnedPoints").Select(l => l.Split("text \"")[1].Split('"')[0]));
         Assert.StartsWith("ChestPickup: hidden", Game.Shown(output, "ChestPickup"));
         Assert.Contains("playing", Game.Shown(output, "CoinSound"));
