@@ -26,19 +26,18 @@ public static partial class Scenes
         cam.GetComponent<rotateCamera>().cam = cam;
         cam.GetComponent<rotateCamera>().enabled = false;
 
-        string[] vehicles = { "Ranger", "Baja", "LandRover", "RallyCarOne", "RallyCarTwo", "monsterTruckOne", "monsterTruckTwo", "arielNomad" };
         Material[] paints = { new Material("Red"), new Material("Blue"), new Material("Green"), new Material("Black") };
-        GameObject[] cars = new GameObject[vehicles.Length];
+        GameObject[] cars = new GameObject[Vehicles.Length];
         for (int i = 0; i < cars.Length; i++)
         {
-            cars[i] = Obj(vehicles[i], null, typeof(changeVisualsScript), typeof(carUpgradeScript));
+            cars[i] = Obj(Vehicles[i], null, typeof(changeVisualsScript), typeof(carUpgradeScript));
             cars[i].transform.localEulerAngles = SplashScreen.vehicleRotation;
             // One vehicle on show; NextVehicle.Start swaps in the saved one.
             cars[i].SetActive(i == 0);
             changeVisualsScript visuals = cars[i].GetComponent<changeVisualsScript>();
-            visuals.vehicleName = vehicles[i];
+            visuals.vehicleName = Vehicles[i];
             visuals.carMaterials = paints;
-            visuals.body = Obj(vehicles[i] + "Body", cars[i], typeof(MeshRenderer));
+            visuals.body = Obj(Vehicles[i] + "Body", cars[i], typeof(MeshRenderer));
             carUpgradeScript upgrades = cars[i].GetComponent<carUpgradeScript>();
             upgrades.onlyShowVehicles = true;
             upgrades.enginePower = 90 + 15 * i;
@@ -306,12 +305,6 @@ public static partial class Scenes
         row.PlayerNameText = Label(name + "Name", row.gameObject, "-");
         row.ScoreText = Label(name + "Score", row.gameObject, "-");
         return row;
-    }
-
-    static GameObject Inactive(GameObject go)
-    {
-        go.SetActive(false);
-        return go;
     }
 
     static Text Label(string name, GameObject parent, string text)

@@ -11,6 +11,12 @@ public static partial class Scenes
     /// </summary>
     public static readonly string[] Levels = { "SandRacer", "Canyon", "Forest", "Snow", "Volcano", "MonsterArena" };
 
+    /// <summary>
+    /// The eight vehicles in the garage's order (SplashScreen.vehicleSelected); each is the
+    /// vehicleName that keys its colour ("carMat" + name) and upgrades (name + "engineUpgradeLevel").
+    /// </summary>
+    public static readonly string[] Vehicles = { "Ranger", "Baja", "LandRover", "RallyCarOne", "RallyCarTwo", "monsterTruckOne", "monsterTruckTwo", "arielNomad" };
+
     static bool registered;
 
     public static void Register()
@@ -48,6 +54,12 @@ public static partial class Scenes
         all[0] = typeof(RectTransform);
         components.CopyTo(all, 1);
         return Obj(name, parent, all);
+    }
+
+    static GameObject Inactive(GameObject go)
+    {
+        go.SetActive(false);
+        return go;
     }
 
     static void Splash()

@@ -8,8 +8,15 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name = "";
+        string objectName = "";
         internal bool destroyed;
+
+        // A component's name is its object's, as in Unity.
+        public string name
+        {
+            get { return this is Component && ((Component)this).gameObject != null ? ((Component)this).gameObject.name : objectName; }
+            set { if (this is Component) ((Component)this).gameObject.name = value; else objectName = value; }
+        }
 
         public static void Destroy(Object obj)
         {

@@ -32,7 +32,7 @@ namespace UnityStandardAssets.Vehicles.Car
         {
             steering = Mathf.Clamp(steering, -1f, 1f);
             accel = Mathf.Clamp(accel, 0f, 1f);
-            footbrake = -Mathf.Clamp(footbrake, -1f, 0f);
+            footbrake = Mathf.Clamp(-footbrake, 0f, 1f);
             m_WheelColliders[0].steerAngle = steering * maxSteerAngle;
             m_WheelColliders[1].steerAngle = steering * maxSteerAngle;
             foreach (WheelCollider wheel in m_WheelColliders)
