@@ -323,7 +323,6 @@ public class LevelControllerScript : MonoBehaviour
         //starter cam
         for (int i = 0; i < actionCameras.Length; i++)
         {
-
             if (antialiasingOn == 0)
             {
                 actionCameras[i].transform.GetChild(0).GetComponent<UnityStandardAssets.ImageEffects.Antialiasing>().enabled = false;
