@@ -20,11 +20,6 @@ namespace UnityEngine
         {
             get { return frameTime * timeScale; }
         }
-
-        public static float time
-        {
-            get { return (float)now; }
-        }
     }
 
     public enum KeyCode
@@ -148,17 +143,9 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        static int level;
-
         public static void SetQualityLevel(int index, bool applyExpensiveChanges)
         {
-            level = index;
             Debug.Log("QualitySettings: level " + index);
-        }
-
-        public static int GetQualityLevel()
-        {
-            return level;
         }
     }
 

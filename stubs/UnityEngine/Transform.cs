@@ -43,11 +43,6 @@ namespace UnityEngine
             get { return parentTransform == null ? this : parentTransform.root; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public Transform GetChild(int index)
         {
             return children[index];

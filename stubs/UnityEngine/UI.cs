@@ -53,7 +53,6 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public Sprite sprite;
     }
 
     public class Selectable : UIBehaviour
