@@ -67,11 +67,19 @@ public sealed class Game
     }
 
     /// <summary>
+    /// Every line that "show NAME" printed, in order.
+    /// </summary>
+    public static string[] Shows(string output, string name)
+    {
+        return output.Split('\n').Where(l => l.StartsWith(name + ": ")).ToArray();
+    }
+
+    /// <summary>
     /// The last thing "show NAME" printed for the object.
     /// </summary>
     public static string Shown(string output, string name)
     {
-        return output.Split('\n').Last(l => l.StartsWith(name + ": "));
+        return Shows(output, name).Last();
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public class RaceRuleTests
 {
     static string Positions(string output)
     {
-        return string.Join(" ", Shows(output, "PositionText").Select(l => l.Split("Pos: ")[1].Split('"')[0]));
+        return string.Join(" ", Game.Shows(output, "PositionText").Select(l => l.Split("Pos: ")[1].Split('"')[0]));
     }
 
     [Fact]
@@ -18,7 +18,7 @@ public class RaceRuleTests
         string output = Race(new Game(), "move " + Car + " 0 0 -1\n" + Through("RivalRanger", 1) + "wait 0.1\nshow PositionText\n" + Through(Car, 1) + "wait 1\nshow Checkpoint1\nshow TimerText\n"
             + Through(Car, 0, 2) + "show Checkpoint2\n" + Through(Car, 1) + "show Checkpoint1");
         Assert.Equal("1/3", Positions(output));
-        Assert.Contains("silent", Shows(output, "Checkpoint1")[0]);
+        Assert.Contains("silent", Game.Shows(output, "Checkpoint1")[0]);
         Assert.Contains("text \"00:00\"", Game.Shown(output, "TimerText"));
         Assert.Contains("silent", Game.Shown(output, "Checkpoint2"));
         Assert.Contains("playing", Game.Shown(output, "Checkpoint1"));
@@ -74,9 +74,9 @@ public class RaceRuleTests
             + "\ncollide " + Car + " Rock 1\nshow " + Car + "\nshow Explosion\ntrigger " + Car + " FixCollider\nshow " + Car + "\nshow HealthImage");
         Assert.StartsWith("FixPickup: active", Game.Shown(output, "FixPickup"));
         Assert.DoesNotContain("repaired", Game.After(output, "show FixPickup").Split("> trigger")[0]);
-        Assert.Equal(new[] { "(100.00, 14.50)", "(0.00, 14.50)", "(50.00, 14.50)" }, Shows(output, "HealthImage").Select(l => l.Split("size ")[1].Split(", scale")[0]));
+        Assert.Equal(new[] { "(100.00, 14.50)", "(0.00, 14.50)", "(50.00, 14.50)" }, Game.Shows(output, "HealthImage").Select(l => l.Split("size ")[1].Split(", scale")[0]));
         Assert.DoesNotContain("velocity", Game.Shown(output, "LicensePlate"));
-        Assert.Equal(new[] { "2000", "0", "2000" }, Shows(output, Car).Select(l => l.Split("drive force ")[1].Split(',')[0]));
+        Assert.Equal(new[] { "2000", "0", "2000" }, Game.Shows(output, Car).Select(l => l.Split("drive force ")[1].Split(',')[0]));
         Assert.StartsWith("Explosion: active", Game.Shown(output, "Explosion"));
         Assert.Contains("Ads: interstitial shown", Game.After(output, "collide " + Car + " Rock 1"));
     }

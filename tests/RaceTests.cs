@@ -31,14 +31,6 @@ public class RaceTests
     }
 
     /// <summary>
-    /// Every line that "show NAME" printed, in order.
-    /// </summary>
-    public static string[] Shows(string output, string name)
-    {
-        return output.Split('\n').Where(l => l.StartsWith(name + ": ")).ToArray();
-    }
-
-    /// <summary>
     /// Whether the saved balance (kept encrypted by ZPlayerPrefs) is this many points.
     /// </summary>
     internal static void AssertBalance(Game game, int points)
@@ -74,10 +66,10 @@ public class RaceTests
     public void CountdownCountsToGoThenReleasesRivalsAndPlayer()
     {
         string output = Race(new Game(), "click LEVEL_CONTROLLER startCountdown\nshow CountdownText\nshow CarCamera\nwait 1\nshow CountdownText\nwait 1\nshow CountdownText\nwait 1\nshow CountdownText\nshow RivalRangerFL\nwait 1\nshow CountdownText\nshow RivalRangerFL\nshow RivalRanger\nshow " + Car + "\nshow WheelFL");
-        Assert.Equal(new[] { "\"3\"", "\"2\"", "\"1\"", "\"GO\"", "\"GO\"" }, Shows(output, "CountdownText").Select(l => l.Split("text ")[1].Split(',')[0]));
+        Assert.Equal(new[] { "\"3\"", "\"2\"", "\"1\"", "\"GO\"", "\"GO\"" }, Game.Shows(output, "CountdownText").Select(l => l.Split("text ")[1].Split(',')[0]));
         Assert.StartsWith("CountdownText: hidden", Game.Shown(output, "CountdownText"));
         Assert.StartsWith("CarCamera: active", Game.Shown(output, "CarCamera"));
-        Assert.Contains("brake 40", Shows(output, "RivalRangerFL")[0]);
+        Assert.Contains("brake 40", Game.Shows(output, "RivalRangerFL")[0]);
         Assert.Contains("brake 0", Game.Shown(output, "RivalRangerFL"));
         Assert.Contains("enabled [CarController, CarAudio, CarAIControl, LapsAI, rivalCarVariables]", Game.Shown(output, "RivalRanger"));
         Assert.Contains("VehicleStandardInput", Game.Shown(output, Car).Split("disabled")[0]);
@@ -119,7 +111,7 @@ public class RaceTests
     public void LKeyTogglesTheHeadlights()
     {
         string output = Race(new Game(), "key L\nshow HeadlightLeft\nshow HeadlightRight\nkey L\nshow HeadlightLeft");
-        Assert.Contains("disabled [Light]", Shows(output, "HeadlightLeft")[0]);
+        Assert.Contains("disabled [Light]", Game.Shows(output, "HeadlightLeft")[0]);
         Assert.Contains("disabled [Light]", Game.Shown(output, "HeadlightRight"));
         Assert.Contains("enabled [Light]", Game.Shown(output, "HeadlightLeft"));
     }
@@ -131,7 +123,7 @@ public class RaceTests
             + "show CoinPickup\n" + Through(Car, 0) + "show CoinPickup\ntrigger FinishLine " + Car + "\nshow FinishPointsText");
         Assert.Contains("playing", Game.Shown(output, "Checkpoint0"));
         Assert.Contains("text \"00:01\"", Game.Shown(output, "TimerText"));
-        Assert.StartsWith("CoinPickup: hidden", Shows(output, "CoinPickup")[0]);
+        Assert.StartsWith("CoinPickup: hidden", Game.Shows(output, "CoinPickup")[0]);
         Assert.StartsWith("CoinPickup: active", Game.Shown(output, "CoinPickup"));
         Assert.StartsWith("FinishPointsText: hidden", Game.Shown(output, "FinishPointsText"));
     }
@@ -141,7 +133,7 @@ public class RaceTests
     {
         string output = Race(new Game(), "wait 0.1\nshow PositionText\n" + Go + "move " + Car + " 0 0 0\n" + Through(Car, 0) + "wait 0.1\nshow PositionText\n"
             + Through("RivalBaja", 0, 1) + "wait 0.1\nshow PositionText\nwait 4\nshow RivalRanger");
-        Assert.Equal(new[] { "3/3", "1/3", "2/3" }, Shows(output, "PositionText").Select(l => l.Split("Pos: ")[1].Split('"')[0]));
+        Assert.Equal(new[] { "3/3", "1/3", "2/3" }, Game.Shows(output, "PositionText").Select(l => l.Split("Pos: ")[1].Split('"')[0]));
         Assert.StartsWith("RivalRanger: active, pos (-4.00, 2.00, 12.00)", Game.Shown(output, "RivalRanger"));
     }
 
@@ -150,7 +142,7 @@ public class RaceTests
     {
         Game game = new Game();
         string output = Race(game, Through(Car, 0) + "wait 2.5\nshow TimerText\n" + Through(Car, 1, 2, 3, 0) + "show EarnedPoints\nwait 0.1\nshow TimerText");
-        Assert.Contains("text \"00:02\"", Shows(output, "TimerText")[0]);
+        Assert.Contains("text \"00:02\"", Game.Shows(output, "TimerText")[0]);
         Assert.Matches("score 2[45]\\d\\d reported to leaderboardSandRacer", output);
         Assert.Contains("New best time in seconds: 2", output);
         Assert.Contains("text \"NEW BEST TIME\"", Game.Shown(output, "EarnedPoints"));
@@ -171,12 +163,12 @@ public class RaceTests
         Assert.StartsWith("PauseButton: hidden", Game.Shown(output, "PauseButton"));
         Assert.StartsWith("MobileInput: hidden", Game.Shown(output, "MobileInput"));
         Assert.Contains("Ads: interstitial shown", output);
-        Assert.StartsWith("FinishButtons: hidden", Shows(output, "FinishButtons")[0]);
+        Assert.StartsWith("FinishButtons: hidden", Game.Shows(output, "FinishButtons")[0]);
         Assert.StartsWith("FinishButtons: active", Game.Shown(output, "FinishButtons"));
         Assert.StartsWith("LeaderboardsButton: active", Game.Shown(output, "LeaderboardsButton"));
         Assert.StartsWith("SpeedGauge: hidden", Game.Shown(output, "SpeedGauge"));
         Assert.Contains("Time: 0", output);
-        Assert.Contains("playAnim True, enabled [Animator]", Shows(output, "Plane")[0]);
+        Assert.Contains("playAnim True, enabled [Animator]", Game.Shows(output, "Plane")[0]);
         Assert.Contains("disabled [Animator]", Game.Shown(output, "Plane"));
         AssertBalance(game, 1600);
     }
@@ -186,10 +178,10 @@ public class RaceTests
     {
         string output = Race(new Game(), "trigger LicensePlate Rock\ncollide " + Car + " Rock 20\nshow HealthImage\nshow LicensePlate\ntrigger " + Car + " CoinsCollider\nshow EarnedPoints\ntrigger "
             + Car + " ChestCollider\nshow EarnedPoints\nshow ChestPickup\nshow CoinSound\ntrigger " + Car + " FixCollider\nshow HealthImage\nshow FixPickup\nshow AirWrenchSound\nclick EarnedPointsPopup disableText\nshow EarnedPointsPopup");
-        Assert.Contains("size (90.00, 14.50)", Shows(output, "HealthImage")[0]);
+        Assert.Contains("size (90.00, 14.50)", Game.Shows(output, "HealthImage")[0]);
         Assert.Contains("velocity", Game.Shown(output, "LicensePlate"));
         Assert.Contains("text \"player\"", Game.Shown(output, "LicensePlate"));
-        Assert.Equal(new[] { "+250", "+500" }, Shows(output, "EarnedPoints").Select(l => l.Split("text \"")[1].Split('"')[0]));
+        Assert.Equal(new[] { "+250", "+500" }, Game.Shows(output, "EarnedPoints").Select(l => l.Split("text \"")[1].Split('"')[0]));
         Assert.StartsWith("ChestPickup: hidden", Game.Shown(output, "ChestPickup"));
         Assert.Contains("playing", Game.Shown(output, "CoinSound"));
         Assert.Contains("size (100.00, 14.50)", Game.Shown(output, "HealthImage"));
@@ -203,7 +195,7 @@ public class RaceTests
     public void WaterPutsTheCarBackAtACheckpointAndLavaAtItsRespawnPoint()
     {
         string output = Race(new Game(), Through(Car, 0, 1, 2) + "wait 0.1\nspeed " + Car + " 0 0 20\ntrigger " + Car + " Water\nshow " + Car + "\nshow Water\ntrigger Lava " + Car + "\nshow " + Car);
-        Assert.StartsWith(Car + ": active, pos (110.00, 0.50, 200.00), velocity (0.00, 0.00, 0.00)", Shows(output, Car)[0]);
+        Assert.StartsWith(Car + ": active, pos (110.00, 0.50, 200.00), velocity (0.00, 0.00, 0.00)", Game.Shows(output, Car)[0]);
         Assert.Contains("playing", Game.Shown(output, "Water"));
         Assert.StartsWith(Car + ": active, pos (100.00, 2.00, 80.00)", Game.Shown(output, Car));
     }
@@ -213,10 +205,10 @@ public class RaceTests
     {
         string output = Race(new Game(), Go + Through(Car, 0) + "wait 1\nclick LEVEL_CONTROLLER menuButtonPressed\nshow PauseMenu\nshow MobileInput\nwait 1\nshow TimerText\nclick LEVEL_CONTROLLER menuButtonPressed\nshow PauseMenu\n"
             + "click LEVEL_CONTROLLER menuButtonPressed\nclick LEVEL_CONTROLLER resumeGame\nwait 1\nshow TimerText\nshow PauseMenu\nshow MobileInput\nclick LEVEL_CONTROLLER menuButtonRestart\nwait 0.1\nshow TimerText\nclick LEVEL_CONTROLLER menuButtonQuit\nwait 0.1");
-        Assert.StartsWith("PauseMenu: active", Shows(output, "PauseMenu")[0]);
-        Assert.StartsWith("MobileInput: hidden", Shows(output, "MobileInput")[0]);
-        Assert.Equal(new[] { "00:01", "00:02", "00:00" }, Shows(output, "TimerText").Select(l => l.Split("text \"")[1].Split('"')[0]));
-        Assert.StartsWith("PauseMenu: hidden", Shows(output, "PauseMenu")[1]);
+        Assert.StartsWith("PauseMenu: active", Game.Shows(output, "PauseMenu")[0]);
+        Assert.StartsWith("MobileInput: hidden", Game.Shows(output, "MobileInput")[0]);
+        Assert.Equal(new[] { "00:01", "00:02", "00:00" }, Game.Shows(output, "TimerText").Select(l => l.Split("text \"")[1].Split('"')[0]));
+        Assert.StartsWith("PauseMenu: hidden", Game.Shows(output, "PauseMenu")[1]);
         Assert.StartsWith("PauseMenu: hidden", Game.Shown(output, "PauseMenu"));
         Assert.StartsWith("MobileInput: active", Game.Shown(output, "MobileInput"));
         // The banner shows on each pause and on the way back to the menu.
@@ -230,9 +222,9 @@ public class RaceTests
     {
         string output = Race(new Game(), Go + "click CameraButton ChangeCam\ntrigger ActionCamTrigger " + Car + "\nshow Canvas\nshow ActionCamera\nshow CarCamera\nshow ActionCamTrigger\nwait 2.7\nshow Canvas\nwait 0.2\nshow Canvas\nshow ActionCamera\nshow CarCamera\naxis Vertical 1\nwait 1\nshow GuideCamera");
         Assert.Contains("VehicleCameraController: MouseOrbit", output);
-        Assert.Equal(new[] { "hidden", "hidden", "active" }, Shows(output, "Canvas").Select(l => l.Split(' ')[1].TrimEnd(',')));
-        Assert.Contains("enabled [Camera", Shows(output, "ActionCamera")[0]);
-        Assert.Contains("disabled [Camera", Shows(output, "CarCamera")[0]);
+        Assert.Equal(new[] { "hidden", "hidden", "active" }, Game.Shows(output, "Canvas").Select(l => l.Split(' ')[1].TrimEnd(',')));
+        Assert.Contains("enabled [Camera", Game.Shows(output, "ActionCamera")[0]);
+        Assert.Contains("disabled [Camera", Game.Shows(output, "CarCamera")[0]);
         Assert.Contains("playing", Game.Shown(output, "ActionCamTrigger"));
         Assert.Contains("disabled [Camera", Game.Shown(output, "ActionCamera"));
         Assert.Contains("enabled [Camera", Game.Shown(output, "CarCamera"));
@@ -257,8 +249,8 @@ public class RaceTests
         Assert.Contains("at volume 0.50", Game.Shown(output, "Cistern"));
         Assert.StartsWith("HighQualityWater: active", Game.Shown(output, "HighQualityWater"));
         Assert.StartsWith("LowQualityWater: hidden", Game.Shown(output, "LowQualityWater"));
-        Assert.Contains("disabled [Animator]", Shows(output, "Train")[0]);
-        Assert.StartsWith("Locomotive: hidden", Shows(output, "Locomotive")[0]);
+        Assert.Contains("disabled [Animator]", Game.Shows(output, "Train")[0]);
+        Assert.StartsWith("Locomotive: hidden", Game.Shows(output, "Locomotive")[0]);
         Assert.StartsWith("Locomotive: active", Game.Shown(output, "Locomotive"));
         Assert.Contains("enabled [Animator", Game.Shown(output, "Train"));
         Assert.Contains("Aliens are coming", output);
