@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityStandardAssets.CinematicEffects;
 using UnityStandardAssets.ImageEffects;
@@ -49,23 +50,24 @@ public static partial class Scenes
         water.GetComponent<LODWater>().lowQualityWater = Obj("LowWater", water);
         GameObject terrain = Inactive(Obj("Terrain", null));
         GameObject ground = Obj("Ground", null);
-        GameObject billboard = Obj("Billboard", null, typeof(openBillboardAd));
-        billboard.GetComponent<openBillboardAd>().billboard = billboard;
-        billboard.GetComponent<openBillboardAd>().link = "https://play.google.com/store/apps/details?id=com.example.gpsspeedometer";
         Obj("PlayServices", null, typeof(playServicesScript));
 
         Canvas loading = UI("LoadingCanvas", null, typeof(Canvas)).GetComponent<Canvas>();
         loading.enabled = false;
         GameObject cookies = Inactive(UI("CookieCanvas", null, typeof(Canvas)));
         cookiePolicy cookieOk = UI("CookieOkButton", cookies, typeof(Button), typeof(cookiePolicy)).GetComponent<cookiePolicy>();
+        OnClick(cookieOk.gameObject, cookieOk.returnFromCookiesScreen);
         cookieOk.cookieCanvas = cookies;
         cookieOk.cam = cam;
         GameObject rating = Inactive(UI("RatingCanvas", null, typeof(Canvas)));
         GameObject info = Inactive(UI("InfoCanvas", null, typeof(Canvas)));
         menu.cheatSign = Inactive(UI("CheatSign", null, typeof(Canvas)));
         menu.joystickInfoCanvas = Inactive(UI("JoystickInfoCanvas", null, typeof(Canvas)));
+        OnClick(UI("JoystickInfoBackButton", menu.joystickInfoCanvas), menu.hideSettingsCanvas);
 
-        GameObject main = UI("MenuCanvas", null, typeof(Canvas));
+        // The garage's buttons stand on a world-space canvas before the camera's start position;
+        // the camera slides past it to the info, settings, cookie and rating screens.
+        GameObject main = WorldCanvas("MenuCanvas", cam, 3f, 7f, -9f);
         Text points = Label("Points", main, "Points: 0");
         menu.money = points;
         controller.GetComponent<savingLoading>().money = points;
@@ -74,32 +76,37 @@ public static partial class Scenes
         GameObject locked = Inactive(UI("LockedCanvas", main, typeof(Image)));
         Text costs = Label("CostsText", locked, "");
         GameObject buyButton = UI("BuyButton", locked, typeof(Button), typeof(buyVehicle));
+        OnClick(buyButton, buyButton.GetComponent<buyVehicle>().toBuy);
         buyButton.GetComponent<buyVehicle>().money = points;
         buyButton.GetComponent<buyVehicle>().lockedCanvas = locked;
-        GameObject colorChange = UI("ColorChange", main, typeof(colorChangeMenu));
+        colorChangeMenu colorChange = UI("ColorChange", main, typeof(colorChangeMenu)).GetComponent<colorChangeMenu>();
+        OnClick(UI("ColorUpButton", colorChange.gameObject), colorChange.upColor);
+        OnClick(UI("ColorDownButton", colorChange.gameObject), colorChange.downColor);
 
         // The two carousel buttons read the same fields.
-        foreach (dynamic carousel in new MonoBehaviour[] { UI("NextButton", main, typeof(Button), typeof(NextVehicle)).GetComponent<NextVehicle>(), UI("PreviousButton", main, typeof(Button), typeof(PreviousVehicle)).GetComponent<PreviousVehicle>() })
-        {
-            carousel.colorChange = colorChange;
-            carousel.Ranger = cars[0];
-            carousel.Baja = cars[1];
-            carousel.LandRover = cars[2];
-            carousel.RallyCarOne = cars[3];
-            carousel.RallyCarTwo = cars[4];
-            carousel.monsterTruckOne = cars[5];
-            carousel.monsterTruckTwo = cars[6];
-            carousel.arielNomad = cars[7];
-            carousel.textCanvas = vehicleName;
-            carousel.lockedCanvas = locked;
-            carousel.vehicleText = vehicleName.GetComponent<Text>();
-            carousel.costsText = costs;
-            carousel.buyButton = buyButton.GetComponent<Button>();
-            carousel.vehicles = cars;
-            carousel.menuController = controller;
-        }
+        NextVehicle next = UI("NextButton", main, typeof(Button), typeof(NextVehicle)).GetComponent<NextVehicle>();
+        PreviousVehicle previous = UI("PreviousButton", main, typeof(Button), typeof(PreviousVehicle)).GetComponent<PreviousVehicle>();
+        OnClick(next.gameObject, next.nextVehicle);
+        OnClick(previous.gameObject, previous.previousVehicle);
+        next.colorChange = previous.colorChange = colorChange.gameObject;
+        next.Ranger = previous.Ranger = cars[0];
+        next.Baja = previous.Baja = cars[1];
+        next.LandRover = previous.LandRover = cars[2];
+        next.RallyCarOne = previous.RallyCarOne = cars[3];
+        next.RallyCarTwo = previous.RallyCarTwo = cars[4];
+        next.monsterTruckOne = previous.monsterTruckOne = cars[5];
+        next.monsterTruckTwo = previous.monsterTruckTwo = cars[6];
+        next.arielNomad = previous.arielNomad = cars[7];
+        next.textCanvas = previous.textCanvas = vehicleName;
+        next.lockedCanvas = previous.lockedCanvas = locked;
+        next.vehicleText = previous.vehicleText = vehicleName.GetComponent<Text>();
+        next.costsText = previous.costsText = costs;
+        next.buyButton = previous.buyButton = buyButton.GetComponent<Button>();
+        next.vehicles = previous.vehicles = cars;
+        next.menuController = previous.menuController = controller;
 
         StartButton start = UI("StartButton", main, typeof(Button), typeof(StartButton)).GetComponent<StartButton>();
+        OnClick(start.gameObject, start.startGame);
         start.loadingCanvas = loading;
         start.textCanvas = vehicleName;
         start.cookieCanvas = cookies;
@@ -108,26 +115,39 @@ public static partial class Scenes
         start.cam = cam;
 
         menu.upgradeCanvas = Inactive(UI("UpgradeCanvas", main, typeof(Canvas)));
-        menu.engineUpgrade = UpgradeBar("Engine", menu.upgradeCanvas);
-        menu.downforceUpgrade = UpgradeBar("Downforce", menu.upgradeCanvas);
+        OnClick(UI("UpgradeButton", main), menu.showHideUpgradeCanvas);
+        menu.engineUpgrade = OnClick(UpgradeBar("Engine", menu.upgradeCanvas), menu.buyEngineUpgrade);
+        menu.downforceUpgrade = OnClick(UpgradeBar("Downforce", menu.upgradeCanvas), menu.buyDownforceUpgrade);
 
         goToSettingsCanvas toSettings = UI("SettingsButton", main, typeof(Button), typeof(goToSettingsCanvas)).GetComponent<goToSettingsCanvas>();
+        OnClick(toSettings.gameObject, toSettings.toSettingsCanvas, menu.showSettingsCanvas);
         toSettings.cam = cam;
-        toSettings.buttonText = Label("ControlsText", UI("ControlsButton", main, typeof(Button)), "Buttons");
+        toSettings.buttonText = Label("ControlsText", OnClick(UI("ControlsButton", main), toSettings.changeControllerType), "Buttons");
         ChangeQuality quality = UI("QualityButton", main, typeof(Button), typeof(ChangeQuality)).GetComponent<ChangeQuality>();
+        OnClick(quality.gameObject, quality.cheangeLevelQuality);
         quality.qualityText = Label("QualityButtonText", quality.gameObject, "LOW");
         quality.waterQuality = water;
 
         viewInfo infoButton = UI("InfoButton", main, typeof(Button), typeof(viewInfo)).GetComponent<viewInfo>();
+        OnClick(infoButton.gameObject, infoButton.viewGameInfo);
+        OnClick(UI("InfoBackButton", info), infoButton.returnFromInfoScreen);
         infoButton.cam = cam;
         infoButton.infoCanvas = info;
         infoButton.levelController = controller;
         rateGameScript rate = UI("RateButton", main, typeof(Image), typeof(Button), typeof(rateGameScript)).GetComponent<rateGameScript>();
+        OnClick(rate.gameObject, rate.showRatingCanvas);
+        OnClick(UI("RateNowButton", rating), rate.rateMyGame);
+        OnClick(UI("RateLaterButton", rating), rate.hideRatingCanvas);
         rate.cam = cam;
         rate.rateImage = rate.GetComponent<Image>();
         rate.iOSrate = new Sprite();
         rate.ratingCanvas = rating;
-        UI("ExitButton", main, typeof(Button), typeof(ExitButton));
+        GameObject exit = UI("ExitButton", main, typeof(Button), typeof(ExitButton));
+        OnClick(exit, exit.GetComponent<ExitButton>().quitGame);
+        GameObject billboard = UI("Billboard", main, typeof(Button), typeof(openBillboardAd));
+        OnClick(billboard, billboard.GetComponent<openBillboardAd>().openGPSspeedometer);
+        billboard.GetComponent<openBillboardAd>().billboard = billboard;
+        billboard.GetComponent<openBillboardAd>().link = "https://play.google.com/store/apps/details?id=com.example.gpsspeedometer";
 
         Button[] shares = { UI("FacebookButton", main, typeof(Button)).GetComponent<Button>(), UI("TwitterButton", main, typeof(Button)).GetComponent<Button>(), UI("GooglePlusButton", main, typeof(Button)).GetComponent<Button>() };
         foreach (Button button in shares)
@@ -138,10 +158,18 @@ public static partial class Scenes
             share.GooglePlusButton = shares[2];
             share.money = points;
         }
+        OnClick(shares[0].gameObject, shares[0].GetComponent<shareOnSM>().shareOnFacebook);
+        OnClick(shares[1].gameObject, shares[1].GetComponent<shareOnSM>().shareOnTwitter);
+        OnClick(shares[2].gameObject, shares[2].GetComponent<shareOnSM>().shareOnGooglePlus);
 
-        GameObject levels = UI("LevelSelection", null, typeof(Canvas));
+        // The level selection and its leaderboards: where the camera looks once rotateCamera has
+        // turned it (a quarter of a turn and more) from its start position.
+        GameObject levels = WorldCanvas("LevelSelection", cam, 7.5f, 7f, -15f);
         // No script opens this panel, so it starts open beside the level selection.
-        GameObject leaderboards = UI("Leaderboards", null, typeof(Canvas), typeof(leaderboardsMenu), typeof(ESL_LeaderboardUI));
+        GameObject leaderboards = WorldCanvas("Leaderboards", cam, 7.5f, 7f, -15f);
+        leaderboards.AddComponent<leaderboardsMenu>();
+        leaderboards.AddComponent<ESL_LeaderboardUI>();
+        OnClick(UI("CloseLeaderboardsButton", leaderboards), leaderboards.GetComponent<leaderboardsMenu>().hideLeaderboards);
         leaderboards.GetComponent<leaderboardsMenu>().levelName = Tmp("LeaderboardLevelName", leaderboards, "Dunes");
         leaderboards.GetComponent<leaderboardsMenu>().levelSelectionMenu = levels;
         ESL_LeaderboardUI steamBoard = leaderboards.GetComponent<ESL_LeaderboardUI>();
@@ -155,7 +183,10 @@ public static partial class Scenes
         steamBoard.leaderboardName = "Dunes";
 
         levelInfoScript levelInfo = UI("LevelInfo", levels, typeof(levelInfoScript)).GetComponent<levelInfoScript>();
-        levelInfo.startLevelButton = UI("StartLevelButton", levelInfo.gameObject, typeof(Button)).GetComponent<Button>();
+        levelInfo.startLevelButton = OnClick(UI("StartLevelButton", levelInfo.gameObject), levelInfo.startLevel).GetComponent<Button>();
+        OnClick(UI("LapsUpButton", levelInfo.gameObject), levelInfo.upLaps);
+        OnClick(UI("LapsDownButton", levelInfo.gameObject), levelInfo.downLaps);
+        OnClick(UI("ShowLeaderboardsButton", levels), levelInfo.showHideLeaderboards);
         levelInfo.levelNameText = Tmp("LevelNameText", levelInfo.gameObject, "Dunes");
         levelInfo.lapTimeText = Tmp("BestTimeText", levelInfo.gameObject, "");
         levelInfo.numOfLapsText = Tmp("LapsText", levelInfo.gameObject, "2");
@@ -163,13 +194,15 @@ public static partial class Scenes
         levelInfo.menuController = controller;
         levelInfo.levelName = "Dunes";
         levelInfo.leaderboards = leaderboards;
-        levelInfo.levelsNames = Levels.Select(level => level == "SandRacer" ? "Dunes" : level).ToArray();
-        levelInfo.androidLeaderboard = levelInfo.levelsNames.Select(level => "board" + level).ToArray();
+        levelInfo.levelsNames = Levels.Select(Shown).ToArray();
+        levelInfo.androidLeaderboard = Levels.Select(Board).ToArray();
         levelInfo.iosLeaderboard = levelInfo.levelsNames.Select(level => "ios.board" + level).ToArray();
 
         GameObject unlock = Inactive(UI("UnlockButton", levels, typeof(Button), typeof(BuyLevel)));
         GameObject cancel = Inactive(UI("CancelButton", levels, typeof(Button), typeof(cancelBuy)));
         BuyLevel buyLevel = unlock.GetComponent<BuyLevel>();
+        OnClick(unlock, buyLevel.toBuy);
+        OnClick(cancel, cancel.GetComponent<cancelBuy>().canselBuyingLevel);
         buyLevel.levelLockBG = UI("UnlockBackground", unlock, typeof(Image)).GetComponent<Image>();
         buyLevel.padlockLevel = UI("UnlockPadlock", unlock, typeof(Image)).GetComponent<Image>();
         buyLevel.money = points;
@@ -180,6 +213,7 @@ public static partial class Scenes
         for (int i = 0; i < Levels.Length; i++)
         {
             openLevel level = UI("Level" + Levels[i], levels, typeof(Button), typeof(openLevel)).GetComponent<openLevel>();
+            OnClick(level.gameObject, level.openSelectedLevel);
             level.loadingCanvas = loading;
             level.unlockButton = unlock;
             level.cancelButton = cancel;
@@ -199,9 +233,13 @@ public static partial class Scenes
                 Label(Levels[i] + "Cost", level.gameObject, level.levelCost.ToString());
             }
         }
-        UI("BackToVehicles", levels, typeof(Button), typeof(backToVehicles)).GetComponent<backToVehicles>().cam = cam;
+        backToVehicles back = UI("BackToVehicles", levels, typeof(Button), typeof(backToVehicles)).GetComponent<backToVehicles>();
+        OnClick(back.gameObject, back.backToVeh);
+        back.cam = cam;
 
         GameObject settings = Inactive(UI("SettingsCanvas", null, typeof(Canvas), typeof(settingsScript)));
+        // The settings' back button; the joystick info has its own.
+        OnClick(UI("SettingsBackButton", settings), menu.hideSettingsCanvas, toSettings.returnFromSettingsCanvas);
         menu.settingsCanvas = settings;
         toSettings.settingsCanvas = settings;
         menu.canvasesToDestroy = new GameObject[] { main, levels, leaderboards, settings };
@@ -224,11 +262,11 @@ public static partial class Scenes
         settings.keysSettingsMenu = Inactive(UI("KeysSettings", settings.gameObject));
         settings.videoSettingsMenu = Inactive(UI("VideoSettings", settings.gameObject));
         settings.scrolRect.content = settings.generalSettingsMenu.GetComponent<RectTransform>();
-        settings.showGenSettingsButton = UI("GeneralTab", settings.gameObject, typeof(Button)).GetComponent<Button>();
+        settings.showGenSettingsButton = OnClick(UI("GeneralTab", settings.gameObject), settings.showGeneralSettings).GetComponent<Button>();
         settings.showGenSettingsButton.interactable = false;
-        settings.showSoundSettingsButton = UI("SoundTab", settings.gameObject, typeof(Button)).GetComponent<Button>();
-        settings.showKeysSettingsButton = UI("KeysTab", settings.gameObject, typeof(Button)).GetComponent<Button>();
-        settings.showVideoSettingsButton = UI("VideoTab", settings.gameObject, typeof(Button)).GetComponent<Button>();
+        settings.showSoundSettingsButton = OnClick(UI("SoundTab", settings.gameObject), settings.showSoundSettings).GetComponent<Button>();
+        settings.showKeysSettingsButton = OnClick(UI("KeysTab", settings.gameObject), settings.showKeysSettings).GetComponent<Button>();
+        settings.showVideoSettingsButton = OnClick(UI("VideoTab", settings.gameObject), settings.showVideoSettings).GetComponent<Button>();
 
         GameObject general = settings.generalSettingsMenu;
         settings.sensitivitySlider = Slide("SensitivitySlider", general, settings.changeSensitivity);
@@ -240,10 +278,11 @@ public static partial class Scenes
         settings.rotateTowardsPlayerToggle = Switch("RotateTowardsPlayerToggle", general, false, settings.rotateTowardsPl);
         settings.showPickupAnimToggle = Switch("ShowPickupAnimToggle", general, true, settings.showHidePickupAnim);
         settings.useControllerToggle = Switch("UseControllerToggle", general, true, settings.enableController);
-        settings.controllerTypeText = Label("ControllerTypeText", UI("ControllerTypeButton", general, typeof(Button)), "Wheel");
+        settings.controllerTypeText = Label("ControllerTypeText", OnClick(UI("ControllerTypeButton", general), settings.changeControllerType), "Wheel");
+        OnClick(UI("ControllerInfoButton", general), settings.showControllerTypeSettings);
         settings.holdKeyToRunOption = UI("HoldKeyToRunOption", general);
         settings.holdShiftToRunToggle = Switch("HoldShiftToRunToggle", settings.holdKeyToRunOption, true, settings.hstr);
-        menu.units = Label("UnitsText", general, "Metric");
+        menu.units = Label("UnitsText", OnClick(UI("UnitsButton", general), menu.changeUnits), "Metric");
         menu.plateSettingsText = UI("PlateInput", general, typeof(InputField)).GetComponent<InputField>();
 
         settings.musicVolSlider = Slide("MusicVolSlider", settings.soundSettingsMenu, settings.changeMusicVol);
@@ -251,29 +290,31 @@ public static partial class Scenes
         settings.engineVolSliver = Slide("EngineVolSlider", settings.soundSettingsMenu, settings.changeEngineVol);
 
         GameObject video = settings.videoSettingsMenu;
-        settings.qualityText = Label("QualityText", video, "");
+        settings.qualityText = Label("QualityText", OnClick(UI("QualitySettingButton", video), settings.setQuality), "");
         settings.screenResDropdown = UI("ResolutionDropdown", video, typeof(Dropdown)).GetComponent<Dropdown>();
         settings.screenResDropdown.onValueChanged.AddListener(index => settings.changeScreenResolution());
         settings.screenWidths = new int[] { 1920, 1280, 960 };
         settings.screenHeights = new int[] { 1080, 720, 540 };
-        settings.antialiasingText = Label("AntialiasingText", video, "On");
-        settings.bloomText = Label("BloomText", video, "On");
-        settings.ambientObscuranceText = Label("AmbientObscuranceText", video, "On");
-        settings.ambientOcclusionText = Label("AmbientOcclusionText", video, "On");
-        settings.colorCorrectionCurvesText = Label("ColorCorrectionCurvesText", video, "On");
-        settings.edgeDetectionText = Label("EdgeDetectionText", video, "On");
-        settings.depthOfFieldText = Label("DepthOfFieldText", video, "On");
-        settings.motionBlurText = Label("MotionBlurText", video, "On");
+        settings.antialiasingText = Effect("Antialiasing", video, settings.setAntialiasing);
+        settings.bloomText = Effect("Bloom", video, settings.setBloom);
+        settings.ambientObscuranceText = Effect("AmbientObscurance", video, settings.setAmbientObscurance);
+        settings.ambientOcclusionText = Effect("AmbientOcclusion", video, settings.setAmbientOcclusion);
+        settings.colorCorrectionCurvesText = Effect("ColorCorrectionCurves", video, settings.setColorCorrectionCurves);
+        settings.edgeDetectionText = Effect("EdgeDetection", video, settings.setEdgeDetection);
+        settings.depthOfFieldText = Effect("DepthOfField", video, settings.setDOF);
+        settings.motionBlurText = Effect("MotionBlur", video, settings.setMotionBlur);
 
         checkForDuplicateKeys comparer = UI("KeysComparer", settings.keysSettingsMenu, typeof(checkForDuplicateKeys)).GetComponent<checkForDuplicateKeys>();
         comparer.duplicateMessage = Inactive(UI("DuplicateMessage", settings.keysSettingsMenu, typeof(Image)));
         comparer.duplicateKeyInMessage = Tmp("DuplicateKeyText", comparer.duplicateMessage, "");
+        OnClick(UI("DuplicateOkButton", comparer.duplicateMessage), comparer.duplicateMessageHide);
         string[] functions = { "Forward", "Backward", "Left", "Right" };
         string[] keys = { "W", "S", "A", "D" };
         comparer.allKeys = new Text[functions.Length];
         for (int i = 0; i < functions.Length; i++)
         {
             buttonsSettings key = UI("Key" + functions[i], settings.keysSettingsMenu, typeof(Button), typeof(buttonsSettings)).GetComponent<buttonsSettings>();
+            OnClick(key.gameObject, key.changeKey);
             key.keyFunction = functions[i];
             key.assignedKey = keys[i];
             key.keyText = Label("Key" + functions[i] + "Text", key.gameObject, keys[i]);
@@ -296,6 +337,14 @@ public static partial class Scenes
         UI(name + "UpgradedBar", bar, typeof(Image));
         UI(name + "PowerBar", bar, typeof(Image));
         return bar;
+    }
+
+    /// <summary>
+    /// An effect's switch: a button with its On / Off label.
+    /// </summary>
+    static Text Effect(string name, GameObject parent, UnityAction change)
+    {
+        return Label(name + "Text", OnClick(UI(name + "Button", parent), change), "On");
     }
 
     static ESL_LeaderboardEntryUI LeaderboardRow(string name, GameObject parent)

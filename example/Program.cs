@@ -4,9 +4,11 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using EasySteamLeaderboard;
 using EVP;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -60,7 +62,22 @@ public static class Program
                 Frames(Number(a[1]));
                 break;
             case "click":
-                Click(target, a[2]);
+                if (a.Length == 2)
+                {
+                    Press(target);
+                }
+                else
+                {
+                    AnimationEvent(target, a[2]);
+                }
+                break;
+            case "down":
+            case "up":
+                Pointer(target, a[0] == "down" ? EventTriggerType.PointerDown : EventTriggerType.PointerUp);
+                break;
+            case "entry":
+                // The Steam leaderboard package's part: it hands the row an entry, or none.
+                target.GetComponent<ESL_LeaderboardEntryUI>().Initialize(a.Length > 4 ? new ESL_LeaderboardEntry(a[2], a[4], int.Parse(a[3])) : null);
                 break;
             case "key":
                 Input.PressKey(Enum.Parse<KeyCode>(a[1]));
@@ -91,10 +108,17 @@ public static class Program
                 break;
             case "trigger":
             case "leave":
-                Engine.SendMessage(target, a[0] == "trigger" ? "OnTriggerEnter" : "OnTriggerExit", Engine.Find(a[2], true).GetComponent<Collider>());
-                break;
             case "collide":
-                Engine.SendMessage(target, "OnCollisionEnter", new Collision { gameObject = Engine.Find(a[2], true), relativeVelocity = new Vector3(0, 0, Number(a[3])) });
+                GameObject other = Engine.Find(a[2], true);
+                // An inactive collider sends no message.
+                if (target.activeInHierarchy && other.activeInHierarchy && a[0] == "collide")
+                {
+                    Engine.SendMessage(target, "OnCollisionEnter", new Collision { gameObject = other, relativeVelocity = new Vector3(0, 0, Number(a[3])) });
+                }
+                else if (target.activeInHierarchy && other.activeInHierarchy)
+                {
+                    Engine.SendMessage(target, a[0] == "trigger" ? "OnTriggerEnter" : "OnTriggerExit", other.GetComponent<Collider>());
+                }
                 break;
             case "platform":
                 Application.platform = Enum.Parse<RuntimePlatform>(a[1]);
@@ -118,56 +142,131 @@ public static class Program
     }
 
     /// <summary>
-    /// A button, event trigger or animation event: the public method of the script on the object
-    /// that has it. A hidden object or a button that is not interactable takes no click.
+    /// Whether a player can reach the control: shown, interactable if it is a Selectable, and, under
+    /// a world-space canvas, within the view of that canvas's camera (the engine's raycast).
     /// </summary>
-    static void Click(GameObject target, string method)
+    static bool Reachable(GameObject target)
+    {
+        Selectable selectable = target.GetComponent<Selectable>();
+        // A nested canvas draws as its root canvas does.
+        Canvas canvas = null;
+        for (Transform t = target.transform; t != null; t = t.parent)
+        {
+            canvas = t.GetComponent<Canvas>() ?? canvas;
+        }
+        bool seen = canvas == null || canvas.renderMode != RenderMode.WorldSpace || (canvas.worldCamera != null && canvas.worldCamera.enabled && canvas.worldCamera.gameObject.activeInHierarchy && InView(canvas.worldCamera, target.transform.position));
+        if (!target.activeInHierarchy || (selectable != null && !selectable.interactable) || !seen)
+        {
+            Console.WriteLine(target.name + " cannot be reached");
+            return false;
+        }
+        return true;
+    }
+
+    static bool InView(Camera camera, Vector3 position)
+    {
+        Vector3 view = camera.WorldToViewportPoint(position);
+        return view.z > 0 && view.x >= 0 && view.x <= 1 && view.y >= 0 && view.y <= 1;
+    }
+
+    /// <summary>
+    /// A button press: its onClick listeners, as wired in the scene.
+    /// </summary>
+    static void Press(GameObject target)
     {
         Button button = target.GetComponent<Button>();
-        if (!target.activeInHierarchy || (button != null && !button.interactable))
+        if (button == null)
         {
-            Console.WriteLine(target.name + " cannot be clicked");
+            Console.WriteLine(target.name + " is no button");
+        }
+        else if (Reachable(target))
+        {
+            button.onClick.Invoke();
+        }
+    }
+
+    /// <summary>
+    /// A pointer down or up: the event trigger's entries of that type, as wired in the scene.
+    /// </summary>
+    static void Pointer(GameObject target, EventTriggerType type)
+    {
+        EventTrigger trigger = target.GetComponent<EventTrigger>();
+        if (trigger == null)
+        {
+            Console.WriteLine(target.name + " has no event trigger");
+        }
+        else if (Reachable(target))
+        {
+            foreach (EventTrigger.Entry entry in trigger.triggers.Where(e => e.eventID == type))
+            {
+                entry.callback.Invoke(new BaseEventData());
+            }
+        }
+    }
+
+    /// <summary>
+    /// An animation event of a playing Animator: the engine calls the method on the scripts of the
+    /// Animator's object.
+    /// </summary>
+    static void AnimationEvent(GameObject target, string method)
+    {
+        Animator animator = target.GetComponent<Animator>();
+        if (animator == null || !animator.enabled || !target.activeInHierarchy || !animator.events.Contains(method))
+        {
+            Console.WriteLine(target.name + " plays no animation that calls " + method);
             return;
         }
         foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>())
         {
-            var info = script.GetType().GetMethod(method);
-            if (info != null)
+            if (Engine.Call(script, method))
             {
-                object[] args = info.GetParameters().Select(p => p.ParameterType == typeof(BaseEventData) ? new BaseEventData() : null).ToArray();
-                Engine.Call(script, method, args);
                 return;
             }
         }
         Console.WriteLine(target.name + " has no " + method);
     }
 
+    /// <summary>
+    /// A player's input on a control; onValueChanged only when the value changes.
+    /// </summary>
     static void Set(GameObject target, string value)
     {
+        if (!Reachable(target))
+        {
+            return;
+        }
         if (target.GetComponent<InputField>() != null)
         {
-            target.GetComponent<InputField>().text = value;
-            target.GetComponent<InputField>().onValueChanged.Invoke(value);
+            InputField field = target.GetComponent<InputField>();
+            Change(field.text, value, v => field.text = v, field.onValueChanged);
         }
         else if (target.GetComponent<Slider>() != null)
         {
-            target.GetComponent<Slider>().value = Number(value);
-            target.GetComponent<Slider>().onValueChanged.Invoke(Number(value));
+            Slider slider = target.GetComponent<Slider>();
+            Change(slider.value, Number(value), v => slider.value = v, slider.onValueChanged);
         }
         else if (target.GetComponent<Toggle>() != null)
         {
-            bool on = value == "on" || value == "true" || value == "1";
-            target.GetComponent<Toggle>().isOn = on;
-            target.GetComponent<Toggle>().onValueChanged.Invoke(on);
+            Toggle toggle = target.GetComponent<Toggle>();
+            Change(toggle.isOn, value == "on" || value == "true" || value == "1", v => toggle.isOn = v, toggle.onValueChanged);
         }
         else if (target.GetComponent<Dropdown>() != null)
         {
-            target.GetComponent<Dropdown>().value = int.Parse(value);
-            target.GetComponent<Dropdown>().onValueChanged.Invoke(int.Parse(value));
+            Dropdown dropdown = target.GetComponent<Dropdown>();
+            Change(dropdown.value, int.Parse(value), v => dropdown.value = v, dropdown.onValueChanged);
         }
         else
         {
             Console.WriteLine(target.name + " takes no input");
+        }
+    }
+
+    static void Change<T>(T old, T value, Action<T> set, UnityEvent<T> changed)
+    {
+        set(value);
+        if (!Equals(old, value))
+        {
+            changed.Invoke(value);
         }
     }
 

@@ -31,7 +31,7 @@ public static partial class Scenes
 
     static Material[] Paints()
     {
-        return new[] { new Material("Red"), new Material("Blue"), new Material("Green") };
+        return new[] { new Material("Red"), new Material("Blue"), new Material("Green"), new Material("Black") };
     }
 
     static WheelCollider[] Wheels(GameObject car, string prefix)
@@ -56,11 +56,12 @@ public static partial class Scenes
         GameObject canvas = UI("Canvas", null, typeof(Canvas));
         UI("TimerText", canvas, typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>().text = "00:00";
         With<Image>(UI("HealthImage", UI("HealthBar", canvas))).GetComponent<RectTransform>().sizeDelta = new Vector2(100, 14.5f);
-        UI("EarnedPoints", UI("EarnedPointsPopup", canvas, typeof(Animator), typeof(pointsEarnedTextScript)), typeof(TextMeshProUGUI));
+        UI("EarnedPoints", Animated(UI("EarnedPointsPopup", canvas, typeof(Animator), typeof(pointsEarnedTextScript)), "disableText"), typeof(TextMeshProUGUI));
 
-        GameObject controller = Obj("LEVEL_CONTROLLER", null, typeof(LevelControllerScript), typeof(Laps), typeof(levelTimer), typeof(MobileControl));
+        // The intro's animation starts the countdown.
+        GameObject controller = Animated(Obj("LEVEL_CONTROLLER", null, typeof(LevelControllerScript), typeof(Laps), typeof(levelTimer), typeof(MobileControl)), "startCountdown");
         LevelControllerScript race = controller.GetComponent<LevelControllerScript>();
-        controller.GetComponent<levelTimer>().levelName = level == "SandRacer" ? "Dunes" : level;
+        controller.GetComponent<levelTimer>().levelName = Shown(level);
         race.posText = With<Text>(UI("PositionText", canvas));
         race.countDownText = With<TextMeshProUGUI>(Inactive(UI("CountdownText", canvas, typeof(AudioSource))));
         race.countDownText.text = "3";
@@ -68,6 +69,8 @@ public static partial class Scenes
         UI("NeedleTip", race.speedNeedle).transform.localPosition = new Vector3(0, 1, 0);
         race.units = new[] { UI("KmhLabel", canvas, typeof(Text)), Inactive(UI("MphLabel", canvas, typeof(Text))) };
         race.music = With<AudioSource>(Obj("Music", controller));
+        // Play On Awake.
+        race.music.Play();
         race.caching = With<AudioSource>(Obj("CoinSound", controller));
         race.airWrench = With<AudioSource>(Obj("AirWrenchSound", controller));
 
@@ -76,27 +79,29 @@ public static partial class Scenes
         race.mobileControls = UI("MobileControls", canvas);
         race.pcControlls = UI("PcControls", canvas);
         race.mobileInputControlls = UI("MobileInput", race.mobileControls);
-        touch.gasPedal = With<Button>(UI("GasPedal", race.mobileInputControlls));
-        touch.brakePedal = With<Button>(UI("BrakePedal", race.mobileInputControlls));
-        touch.steerLeft = With<Button>(UI("SteerLeft", race.mobileInputControlls));
-        touch.steerRight = With<Button>(UI("SteerRight", race.mobileInputControlls));
-        touch.gasTilt = With<Button>(UI("GasTilt", race.mobileInputControlls));
-        touch.brakeTilt = With<Button>(UI("BrakeTilt", race.mobileInputControlls));
+        touch.gasPedal = With<Button>(OnPointer(UI("GasPedal", race.mobileInputControlls), touch.forwardPressed, touch.forwardReleased));
+        touch.brakePedal = With<Button>(OnPointer(UI("BrakePedal", race.mobileInputControlls), touch.backwardPressed, touch.backwardReleased));
+        touch.steerLeft = With<Button>(OnPointer(UI("SteerLeft", race.mobileInputControlls), touch.leftPressed, touch.leftReleased));
+        touch.steerRight = With<Button>(OnPointer(UI("SteerRight", race.mobileInputControlls), touch.rightPressed, touch.rightReleased));
+        touch.gasTilt = With<Button>(OnPointer(UI("GasTilt", race.mobileInputControlls), touch.forwardPressed, touch.forwardReleased));
+        touch.brakeTilt = With<Button>(OnPointer(UI("BrakeTilt", race.mobileInputControlls), touch.backwardPressed, touch.backwardReleased));
         race.wheel = UI("SteeringWheel", race.mobileInputControlls).GetComponent<RectTransform>();
-        touch.menuButton = With<Button>(UI("PauseButton", race.mobileControls));
+        touch.menuButton = With<Button>(OnClick(UI("PauseButton", race.mobileControls), touch.menuButtonPressed));
         touch.menuComponent = With<Image>(UI("MenuImage", race.mobileControls));
         touch.playerStats = With<Image>(UI("PlayerStats", race.mobileControls));
-        UI("CameraButton", race.mobileControls, typeof(Button), typeof(ChangeCameraScript));
+        GameObject cameraButton = UI("CameraButton", race.mobileControls, typeof(Button), typeof(ChangeCameraScript));
+        OnClick(cameraButton, cameraButton.GetComponent<ChangeCameraScript>().ChangeCam);
         race.pauseMenu = Inactive(UI("PauseMenu", canvas));
-        GameObject resume = UI("ResumeButton", race.pauseMenu, typeof(Button));
-        UI("RestartButton", race.pauseMenu, typeof(Button));
-        UI("QuitButton", race.pauseMenu, typeof(Button));
+        GameObject resume = OnClick(UI("ResumeButton", race.pauseMenu), race.resumeGame);
+        OnClick(UI("RestartButton", race.pauseMenu), touch.menuButtonRestart);
+        OnClick(UI("QuitButton", race.pauseMenu), touch.menuButtonQuit);
         race.showLeaderboardsButton = Inactive(UI("LeaderboardsButton", canvas, typeof(Button)));
 
         GameObject finish = Obj("FinishLine", null, typeof(BoxCollider), typeof(AudioSource), typeof(levelFinished), typeof(leaderboardsScript));
         finish.GetComponent<BoxCollider>().isTrigger = true;
-        finish.GetComponent<leaderboardsScript>().AndroidId = "leaderboard" + level;
+        finish.GetComponent<leaderboardsScript>().AndroidId = Board(level);
         levelFinished end = finish.GetComponent<levelFinished>();
+        OnClick(race.showLeaderboardsButton, end.reportScore, race.showHideLeaderboards);
         end.levelController = controller;
         end.airHorn = finish.GetComponent<AudioSource>();
         end.menuButton = touch.menuButton;
@@ -107,8 +112,8 @@ public static partial class Scenes
         end.pointsEarnedText = With<TextMeshProUGUI>(UI("FinishPointsText", canvas, typeof(Animator)));
         end.pointsEarnedText.GetComponent<Animator>().enabled = false;
         end.levelFinishButtons = Inactive(UI("FinishButtons", canvas));
-        UI("FinishRestartButton", end.levelFinishButtons, typeof(Button));
-        UI("FinishMenuButton", end.levelFinishButtons, typeof(Button));
+        OnClick(UI("FinishRestartButton", end.levelFinishButtons), touch.menuButtonRestart);
+        OnClick(UI("FinishMenuButton", end.levelFinishButtons), touch.menuButtonQuit);
         end.firstPlace = 500;
         end.secondPlace = 400;
         end.thirdPlace = 300;
@@ -187,19 +192,19 @@ public static partial class Scenes
         endCam.GetComponent<cameraEndSc>().plane = Obj("Plane", null, typeof(Animator), typeof(BoxCollider));
         endCam.GetComponent<cameraEndSc>().anim = endCam.GetComponent<cameraEndSc>().plane.GetComponent<Animator>();
         endCam.GetComponent<cameraEndSc>().anim.enabled = false;
-        trainScript train = At(Obj("Train", null, typeof(Animator), typeof(trainScript)), 0, 0, -50).GetComponent<trainScript>();
+        trainScript train = At(Animated(Obj("Train", null, typeof(Animator), typeof(trainScript)), "trainHasPassed"), 0, 0, -50).GetComponent<trainScript>();
         train.levelController = controller;
         train.train = Obj("Locomotive", train.gameObject);
         train.cistern = Obj("Cistern", train.gameObject, typeof(AudioSource));
         train.wagon = Obj("Wagon", train.gameObject);
-        GameObject saucer = Obj("FlyingSaucerPath", null, typeof(Animator), typeof(FlyingSaucerScript));
+        GameObject saucer = Animated(Obj("FlyingSaucerPath", null, typeof(Animator), typeof(FlyingSaucerScript)), "disableSaucer");
         saucer.GetComponent<Animator>().enabled = false;
         saucer.GetComponent<FlyingSaucerScript>().flyingSaucer = Inactive(Obj("FlyingSaucer", saucer));
         LODWater lod = Obj("WaterLOD", null, typeof(LODWater)).GetComponent<LODWater>();
         lod.highQualityWater = Obj("HighQualityWater", lod.gameObject);
         lod.lowQualityWater = Obj("LowQualityWater", lod.gameObject);
 
-        TestVehicles();
+        TestVehicles(race.mobileInputControlls);
     }
 
     /// <summary>
@@ -234,11 +239,15 @@ public static partial class Scenes
     /// <summary>
     /// Vehicles beside the track for the other control scripts, each with the wheels it drives.
     /// </summary>
-    static void TestVehicles()
+    static void TestVehicles(GameObject touchControls)
     {
         GameObject touchCar = At(Obj("TouchCar", null, typeof(Rigidbody), typeof(CarControl), typeof(CarControlWindows)), 300, 0, 0);
         WheelCollider[] wheels = Wheels(touchCar, "TouchCar");
         CarControl buttons = touchCar.GetComponent<CarControl>();
+        OnPointer(UI("TouchCarGas", touchControls, typeof(Button)), buttons.pressed, buttons.notPressed);
+        OnPointer(UI("TouchCarBrake", touchControls, typeof(Button)), buttons.pressedBrake, buttons.notPressedBrake);
+        OnPointer(UI("TouchCarLeft", touchControls, typeof(Button)), buttons.pressedLeft, buttons.notPressedLeft);
+        OnPointer(UI("TouchCarRight", touchControls, typeof(Button)), buttons.pressedRight, buttons.notPressedRight);
         CarControlWindows keys = touchCar.GetComponent<CarControlWindows>();
         buttons.WheelFL = keys.WheelFL = wheels[0];
         buttons.WheelFR = keys.WheelFR = wheels[1];

@@ -2,7 +2,10 @@
 // object with the name, place in the tree and components that the scripts read.
 using System;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -54,6 +57,68 @@ public static partial class Scenes
         all[0] = typeof(RectTransform);
         components.CopyTo(all, 1);
         return Obj(name, parent, all);
+    }
+
+    /// <summary>
+    /// A button with its onClick listeners, as the inspector wires them.
+    /// </summary>
+    static GameObject OnClick(GameObject button, params UnityAction[] calls)
+    {
+        foreach (UnityAction call in calls)
+        {
+            With<Button>(button).onClick.AddListener(call);
+        }
+        return button;
+    }
+
+    /// <summary>
+    /// An event trigger with a PointerDown and a PointerUp entry.
+    /// </summary>
+    static GameObject OnPointer(GameObject go, UnityAction<BaseEventData> down, UnityAction<BaseEventData> up)
+    {
+        foreach (EventTriggerType type in new[] { EventTriggerType.PointerDown, EventTriggerType.PointerUp })
+        {
+            EventTrigger.Entry entry = new EventTrigger.Entry { eventID = type };
+            entry.callback.AddListener(type == EventTriggerType.PointerDown ? down : up);
+            With<EventTrigger>(go).triggers.Add(entry);
+        }
+        return go;
+    }
+
+    /// <summary>
+    /// An object whose Animator's clips call these methods through animation events.
+    /// </summary>
+    static GameObject Animated(GameObject go, params string[] events)
+    {
+        With<Animator>(go).events = events;
+        return go;
+    }
+
+    /// <summary>
+    /// A world-space canvas that takes clicks from what this camera sees.
+    /// </summary>
+    static GameObject WorldCanvas(string name, Camera camera, float x, float y, float z)
+    {
+        GameObject canvas = At(UI(name, null, typeof(Canvas)), x, y, z);
+        canvas.GetComponent<Canvas>().renderMode = RenderMode.WorldSpace;
+        canvas.GetComponent<Canvas>().worldCamera = camera;
+        return canvas;
+    }
+
+    /// <summary>
+    /// The name a level is shown and saved under: SandRacer is Dunes.
+    /// </summary>
+    static string Shown(string level)
+    {
+        return level == "SandRacer" ? "Dunes" : level;
+    }
+
+    /// <summary>
+    /// The Play Games leaderboard of a level, one for the menu and the race alike.
+    /// </summary>
+    static string Board(string level)
+    {
+        return "board" + Shown(level);
     }
 
     static GameObject Inactive(GameObject go)

@@ -1,20 +1,18 @@
 // The menu's jobs (2 to 19 of JOBS.md) played through the start, then the rules they rest on.
-using System;
-using System.IO;
 using System.Linq;
-using EasySteamLeaderboard;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
+
 
 public class MenuTests
 {
     /// <summary>
-    /// Boots to the menu, then plays the commands; no script may throw on the way.
+    /// Boots to the garage (past the first launch's cookie screen), then plays the commands; no
+    /// script may throw on the way.
     /// </summary>
     static string Play(Game game, string commands)
     {
-        string output = game.Play("wait 4\n" + commands);
+        string output = game.Play(Garage + commands);
         Assert.DoesNotContain("Exception", output);
         return output;
     }
@@ -36,9 +34,16 @@ public class MenuTests
         return output.Substring(0, output.IndexOf("> " + command + "\n"));
     }
 
+    public const string Garage = "wait 4\nclick CookieOkButton\nwait 1.5\n";
+
+    /// <summary>
+    /// Start turns the camera from the garage to the level selection.
+    /// </summary>
+    public const string ToLevels = "click StartButton\nwait 3\n";
+
     static string Settings(string commands)
     {
-        return "click MENU_CONTROLLER showSettingsCanvas\nwait 0.1\n" + commands;
+        return "click SettingsButton\nwait 2\n" + commands;
     }
 
     [Fact]
@@ -46,15 +51,15 @@ public class MenuTests
     {
         Game game = new Game().Money(1234).Pref("cheated", 1).Pref("imperialUnits", 1).Pref("fbClicked", 1).Pref("levelsQualitySettings", 2);
         game.Saved(() => PlayerPrefs.SetFloat("musicVol", 0.3f));
-        string output = Play(game, "show Points\nshow CheatSign\nshow UnitsText\nshow PlateInput\nshow MENU_CONTROLLER\nshow MenuCamera\nshow CookieCanvas\nshow FacebookButton\nshow TwitterButton\nshow HighWater\nshow QualityButtonText\nshow ControlsText");
+        string output = Play(game, "show Points\nshow CheatSign\nshow UnitsText\nshow PlateInput\nshow MENU_CONTROLLER\nshow MenuCamera\nshow FacebookButton\nshow TwitterButton\nshow HighWater\nshow QualityButtonText\nshow ControlsText");
         Sees(output, "Points", "text \"Points: 1234\"");
         Sees(output, "CheatSign", ": active");
         Sees(output, "UnitsText", "\"Imperial\"");
         Sees(output, "PlateInput", "\"player\"");
         Sees(output, "MENU_CONTROLLER", "playing at volume 0.30");
-        Sees(output, "MenuCamera", "disabled [Bloom, ScreenSpaceAmbientObscurance, ScreenSpaceAmbientOcclusion, DepthOfField]");
-        Sees(output, "CookieCanvas", ": active");
+        Sees(output, "MenuCamera", "disabled [rotateCamera, Bloom, ScreenSpaceAmbientObscurance, ScreenSpaceAmbientOcclusion, DepthOfField]");
         Sees(output, "FacebookButton", "not interactable");
+
         Sees(output, "TwitterButton", ", interactable");
         Sees(output, "HighWater", ": active");
         Sees(output, "QualityButtonText", "\"HIGH\"");
@@ -69,9 +74,9 @@ public class MenuTests
     public void CarouselShowsTheSavedVehicleAndStepsWithNamePriceLockAndUpgrades()
     {
         Game game = new Game().Pref("selectedVehicle", 2).Pref("landRoverBought", 1);
-        string output = Play(game, "show VehicleName\nshow LockedCanvas\nshow Ranger\nshow LandRover\nclick NextButton nextVehicle\nshow LockedCanvas\nshow EngineUpgradedBar\n"
-            + "click PreviousButton previousVehicle\nclick PreviousButton previousVehicle\nshow VehicleName\nshow CostsText\nshow Baja\nshow RallyCarOne");
-        string boot = Before(output, "click NextButton nextVehicle");
+        string output = Play(game, "show VehicleName\nshow LockedCanvas\nshow Ranger\nshow LandRover\nclick NextButton\nshow LockedCanvas\nshow EngineUpgradedBar\n"
+            + "click PreviousButton\nclick PreviousButton\nshow VehicleName\nshow CostsText\nshow Baja\nshow RallyCarOne");
+        string boot = Before(output, "click NextButton");
         Sees(boot, "VehicleName", "\"DRAGGER 4x4\"");
         Sees(boot, "LockedCanvas", ": hidden");
         Sees(boot, "Ranger", ": hidden");
@@ -88,11 +93,11 @@ public class MenuTests
     public void BuyingAVehicleSpendsItsPriceAndUnlocksItForGood()
     {
         Game game = new Game().Money(5000);
-        string output = Play(game, "click NextButton nextVehicle\nclick BuyButton toBuy\nshow Points\nshow LockedCanvas");
+        string output = Play(game, "click NextButton\nclick BuyButton\nshow Points\nshow LockedCanvas");
         Sees(output, "Points", "\"Points: 1500\"");
         Sees(output, "LockedCanvas", ": hidden");
         Assert.Equal("1", game.Stored("bajaBought"));
-        output = Play(game, "click NextButton nextVehicle\nshow Points\nshow LockedCanvas");
+        output = Play(game, "click NextButton\nshow Points\nshow LockedCanvas");
         Sees(output, "Points", "\"Points: 1500\"");
         Sees(output, "LockedCanvas", ": hidden");
     }
@@ -101,8 +106,8 @@ public class MenuTests
     public void ColourButtonsRepaintTheShownVehicleAndSaveItsChoice()
     {
         Game game = new Game().Pref("carMatRanger", 2);
-        string output = Play(game, "show RangerBody\nclick ColorChange upColor\nclick NextButton nextVehicle\nclick ColorChange upColor\nshow RangerBody\nshow BajaBody");
-        Sees(Before(output, "click ColorChange upColor"), "RangerBody", "material Green");
+        string output = Play(game, "show RangerBody\nclick ColorUpButton\nclick NextButton\nclick ColorUpButton\nshow RangerBody\nshow BajaBody");
+        Sees(Before(output, "click ColorUpButton"), "RangerBody", "material Green");
         Sees(output, "RangerBody", "material Black");
         Sees(output, "BajaBody", "material Blue");
         Assert.Equal("3", game.Stored("carMatRanger"));
@@ -113,7 +118,7 @@ public class MenuTests
     public void UpgradesCostPointsRaiseThePowerBarsAndStaySaved()
     {
         Game game = new Game().Money(5000);
-        string output = Play(game, "click MENU_CONTROLLER showHideUpgradeCanvas\nshow UpgradeCanvas\nclick MENU_CONTROLLER buyEngineUpgrade\nclick MENU_CONTROLLER buyDownforceUpgrade\n"
+        string output = Play(game, "click UpgradeButton\nshow UpgradeCanvas\nclick EngineUpgrade\nclick DownforceUpgrade\n"
             + "show Points\nshow EngineLevel\nshow EnginePrice\nshow EngineUpgradedBar\nshow EnginePowerBar\nshow DownforceLevel\nshow DownforceUpgradedBar");
         Sees(output, "UpgradeCanvas", ": active");
         Sees(output, "Points", "\"Points: 4000\"");
@@ -132,10 +137,10 @@ public class MenuTests
     public void StartTurnsTheCameraToTheLevelsAndBackTurnsItBack()
     {
         Game game = new Game().Pref("FirstStart", 1);
-        string output = Play(game, "click MENU_CONTROLLER showHideUpgradeCanvas\nclick StartButton startGame\nshow MenuCamera\nshow UpgradeCanvas\nwait 3\nshow MenuCamera\nclick BackToVehicles backToVeh\nshow MenuCamera");
+        string output = Play(game, "click UpgradeButton\nclick StartButton\nshow MenuCamera\nshow UpgradeCanvas\nwait 3\nshow MenuCamera\nclick BackToVehicles\nshow MenuCamera");
         Sees(Before(output, "wait 3"), "MenuCamera", "enabled [Camera, AudioListener, rotateCamera,");
         Sees(output, "UpgradeCanvas", ": hidden");
-        Sees(Before(output, "click BackToVehicles backToVeh"), "MenuCamera", "disabled [rotateCamera,");
+        Sees(Before(output, "click BackToVehicles"), "MenuCamera", "disabled [rotateCamera,");
         Sees(output, "MenuCamera", "enabled [Camera, AudioListener, rotateCamera,");
     }
 
@@ -143,9 +148,9 @@ public class MenuTests
     public void LevelsShowTheirBestTimeAndALockedOneIsBoughtForPoints()
     {
         Game game = new Game().Money(6000).Pref("bestTimeCanyon", 3725);
-        string output = Play(game, "click LevelCanyon openSelectedLevel\nshow BestTimeText\nshow StartLevelButton\nshow UnlockButton\nclick CancelButton canselBuyingLevel\nshow CancelButton\n"
-            + "click LevelCanyon openSelectedLevel\nclick UnlockButton toBuy\nshow Points\nshow CanyonPadlock\nshow UnlockButton\nclick LevelSandRacer openSelectedLevel\nshow LevelNameText\nshow BestTimeText\nshow StartLevelButton");
-        string offer = Before(output, "click CancelButton canselBuyingLevel");
+        string output = Play(game, ToLevels + "click LevelCanyon\nshow BestTimeText\nshow StartLevelButton\nshow UnlockButton\nclick CancelButton\nshow CancelButton\n"
+            + "click LevelCanyon\nclick UnlockButton\nshow Points\nshow CanyonPadlock\nshow UnlockButton\nclick LevelSandRacer\nshow LevelNameText\nshow BestTimeText\nshow StartLevelButton");
+        string offer = Before(output, "click CancelButton");
         Sees(offer, "BestTimeText", "\"Best: 01:02:05\"");
         Sees(offer, "StartLevelButton", "not interactable");
         Sees(offer, "UnlockButton", ": active");
@@ -157,15 +162,15 @@ public class MenuTests
         Sees(output, "BestTimeText", "\"Best: -- : -- : --\"");
         Sees(output, "StartLevelButton", ", interactable");
         Assert.Equal("1", game.Stored("levelCanyonbought"));
-        Sees(Play(game, "show CanyonPadlock"), "CanyonPadlock", ": hidden");
+        Sees(game.Play("wait 4\nshow CanyonPadlock"), "CanyonPadlock", ": hidden");
     }
 
     [Fact]
     public void LapButtonsChangeAndSaveTheLapCount()
     {
         Game game = new Game().Pref("numOfLaps", 4);
-        string output = Play(game, "show LapsText\nclick LevelInfo upLaps\nclick LevelInfo upLaps\nclick LevelInfo downLaps\nshow LapsText");
-        Sees(Before(output, "click LevelInfo upLaps"), "LapsText", "\"4\"");
+        string output = Play(game, ToLevels + "show LapsText\nclick LapsUpButton\nclick LapsUpButton\nclick LapsDownButton\nshow LapsText");
+        Sees(Before(output, "click LapsUpButton"), "LapsText", "\"4\"");
         Sees(output, "LapsText", "\"5\"");
         Assert.Equal("5", game.Stored("numOfLaps"));
     }
@@ -173,7 +178,8 @@ public class MenuTests
     [Fact]
     public void StartingDunesShowsTheLoadingCanvasHidesTheBannerAndOpensSandRacer()
     {
-        string output = Play(new Game(), "click LevelInfo startLevel\nshow LoadingCanvas\nwait 0.1");
+        string output = Play(new Game(), "click StartLevelButton\n" + ToLevels + "click StartLevelButton\nshow LoadingCanvas\nwait 0.1");
+        Assert.Contains("StartLevelButton cannot be reached", Before(output, "click StartButton"));
         Sees(output, "LoadingCanvas", "enabled [Canvas]");
         Assert.Contains("Ads: banner hidden", output);
         Assert.Contains("Scene loaded: SandRacer", Game.After(output, "wait 0.1"));
@@ -183,7 +189,7 @@ public class MenuTests
     public void LeaderboardsReportEachSavedBestTimeInMillisecondsAndClose()
     {
         Game game = new Game().Pref("bestTimeDunes", 75).Pref("bestTimeSnow", 3725);
-        string output = Play(game, "click LevelInfo showHideLeaderboards\nclick Leaderboards hideLeaderboards\nshow Leaderboards\nshow LevelSelection");
+        string output = Play(game, ToLevels + "click ShowLeaderboardsButton\nclick CloseLeaderboardsButton\nshow Leaderboards\nshow LevelSelection");
         Assert.Contains("Play Games: score 75000 reported to boardDunes", output);
         Assert.Contains("Play Games: score 3725000 reported to boardSnow", output);
         Assert.DoesNotContain("boardCanyon", output);
@@ -197,9 +203,9 @@ public class MenuTests
     {
         Game game = new Game().Pref("invertY", 1).Pref("useController", 1).Pref("controllerType", 1);
         game.Saved(() => PlayerPrefs.SetFloat("musicVol", 0.3f));
-        string output = Play(game, "click MENU_CONTROLLER showHideUpgradeCanvas\n" + Settings("show UpgradeCanvas\nshow InvertYToggle\nshow InvertXToggle\nshow ControllerTypeText\nshow ControllerTypeButton\nshow MusicVolSlider\n"
-            + "click SettingsCanvas showSoundSettings\nshow SoundSettings\nshow GeneralSettings\nclick SettingsCanvas showControllerTypeSettings\nset PlateInput RACER1\nclick MENU_CONTROLLER hideSettingsCanvas\nshow JoystickInfoCanvas\n"
-            + "click MENU_CONTROLLER hideSettingsCanvas\nshow SettingsCanvas\nclick SettingsButton toSettingsCanvas\nshow MenuCamera\nshow SettingsCanvas\nclick SettingsButton returnFromSettingsCanvas\nshow SettingsCanvas"));
+        string output = Play(game, "click UpgradeButton\nclick SettingsButton\nshow MenuCamera\nwait 2\nshow UpgradeCanvas\nshow InvertYToggle\nshow InvertXToggle\nshow ControllerTypeText\nshow ControllerTypeButton\n"
+            + "show MusicVolSlider\nclick ControllerInfoButton\nset PlateInput RACER1\nclick SoundTab\nshow SoundSettings\nshow GeneralSettings\nclick JoystickInfoBackButton\nshow JoystickInfoCanvas\n"
+            + "show SettingsCanvas\nclick SettingsBackButton\nshow SettingsCanvas\nwait 2\nshow MenuCamera");
         Sees(output, "UpgradeCanvas", ": hidden");
         Sees(output, "InvertYToggle", ", on");
         Sees(output, "InvertXToggle", ", off");
@@ -209,9 +215,9 @@ public class MenuTests
         Sees(output, "SoundSettings", ": active");
         Sees(output, "GeneralSettings", ": hidden");
         Sees(output, "JoystickInfoCanvas", ": hidden");
-        Sees(Before(output, "click SettingsButton toSettingsCanvas"), "SettingsCanvas", ": hidden");
-        Sees(Before(output, "click SettingsButton returnFromSettingsCanvas"), "SettingsCanvas", ": active");
-        Sees(output, "MenuCamera", "enabled [Camera, AudioListener, rotateCamera,");
+        Sees(Before(output, "click SettingsBackButton"), "SettingsCanvas", ": active");
+        Sees(Before(output, "wait 2"), "MenuCamera", "enabled [Camera, AudioListener, rotateCamera,");
+        Sees(output, "MenuCamera", "pos (3.00, 7.00, -12.80)", "disabled [rotateCamera,");
         Sees(output, "SettingsCanvas", ": hidden");
         Assert.Equal("RACER1", game.Stored("licensePlateText"));
     }
@@ -223,12 +229,12 @@ public class MenuTests
     public void GraphicsQualityEffectsResolutionAndWaterAreSwitchedAndSaved()
     {
         Game game = new Game().Pref("FirstStart", 1);
-        string effects = "setAntialiasing setBloom setAmbientObscurance setAmbientOcclusion setColorCorrectionCurves setEdgeDetection setDOF setMotionBlur";
-        string output = Play(game, Settings("show QualityText\nclick SettingsCanvas setQuality\nshow MenuCamera\nclick SettingsCanvas setQuality\nshow QualityText\n"
-            + string.Concat(effects.Split(' ').Select(e => "click SettingsCanvas " + e + "\n")) + "show MenuCamera\nshow BloomText\nshow DepthOfFieldText\n"
-            + "set ResolutionDropdown 1\nclick QualityButton cheangeLevelQuality\nshow QualityButtonText\nshow HighWater\nshow LowWater"));
-        Sees(Before(output, "click SettingsCanvas setQuality"), "QualityText", "\"LOW\"");
-        Sees(Before(output, "click SettingsCanvas setAntialiasing"), "MenuCamera", "disabled [rotateCamera, Bloom, ScreenSpaceAmbientObscurance, ScreenSpaceAmbientOcclusion, EdgeDetection, DepthOfField]");
+        string effects = "Antialiasing Bloom AmbientObscurance AmbientOcclusion ColorCorrectionCurves EdgeDetection DepthOfField MotionBlur";
+        string output = Play(game, Settings("click VideoTab\nshow QualityText\nclick QualitySettingButton\nshow MenuCamera\nclick QualitySettingButton\nshow QualityText\n"
+            + string.Concat(effects.Split(' ').Select(e => "click " + e + "Button\n")) + "show MenuCamera\nshow BloomText\nshow DepthOfFieldText\n"
+            + "set ResolutionDropdown 1\nclick SettingsBackButton\nwait 2\nclick QualityButton\nshow QualityButtonText\nshow HighWater\nshow LowWater"));
+        Sees(Before(output, "click QualitySettingButton"), "QualityText", "\"LOW\"");
+        Sees(Before(output, "click AntialiasingButton"), "MenuCamera", "disabled [rotateCamera, Bloom, ScreenSpaceAmbientObscurance, ScreenSpaceAmbientOcclusion, EdgeDetection, DepthOfField]");
         Sees(output, "QualityText", "\"HIGH\"");
         Sees(output, "MenuCamera", "disabled [rotateCamera, Antialiasing, Bloom, ColorCorrectionCurves, EdgeDetection]");
         Sees(output, "BloomText", "\"Off\"");
@@ -248,7 +254,7 @@ public class MenuTests
     public void VolumeSlidersSaveAndMusicIsHeardAtOnce()
     {
         Game game = new Game();
-        string output = Play(game, Settings("set MusicVolSlider 0.2\nset OtherVolSlider 0.3\nset EngineVolSlider 0.4\nshow MENU_CONTROLLER"));
+        string output = Play(game, Settings("click SoundTab\nset MusicVolSlider 0.2\nset OtherVolSlider 0.3\nset EngineVolSlider 0.4\nshow MENU_CONTROLLER"));
         Sees(output, "MENU_CONTROLLER", "volume 0.20");
         Assert.Equal("0.2", game.Stored("musicVol"));
         Assert.Equal("0.3", game.Stored("otherVol"));
@@ -260,9 +266,9 @@ public class MenuTests
     public void ControlOptionsAreSavedFromTheirControls()
     {
         Game game = new Game();
-        string toggles = "InvertXToggle InvertYToggle FollowWhenFallenToggle SeeGroundToggle RotateTowardsPlayerToggle HoldShiftToRunToggle UseControllerToggle";
-        string output = Play(game, Settings("set SensitivitySlider 15\nset WheelSizeSlider 1.5\nset ShowPickupAnimToggle off\n" + string.Concat(toggles.Split(' ').Select(t => "set " + t + " on\n"))
-            + "click SettingsCanvas changeControllerType\nclick SettingsButton changeControllerType\nclick MENU_CONTROLLER changeUnits\n"
+        string toggles = "InvertXToggle InvertYToggle FollowWhenFallenToggle SeeGroundToggle RotateTowardsPlayerToggle UseControllerToggle";
+        string output = Play(game, "click ControlsButton\n" + Settings("set SensitivitySlider 15\nset WheelSizeSlider 1.5\nset ShowPickupAnimToggle off\n" + string.Concat(toggles.Split(' ').Select(t => "set " + t + " on\n"))
+            + "click ControllerTypeButton\nclick UnitsButton\n"
             + "show Terrain\nshow Ground\nshow ControllerTypeButton\nshow ControllerTypeText\nshow ControlsText\nshow UnitsText"));
         Sees(output, "Terrain", ": active");
         Sees(output, "Ground", ": hidden");
@@ -271,37 +277,38 @@ public class MenuTests
         Sees(output, "ControlsText", "\"Tilt\"");
         Sees(output, "UnitsText", "\"Imperial\"");
         string[] saved = { "sensitivitySettings", "15", "WheelSize", "1.5", "showPickupAnim", "0", "invertX", "1", "invertY", "1", "followPlayerOnFall", "1", "seeTerrain", "1",
-            "rotateTowardsPlayer", "1", "holdShiftToRun", "1", "useController", "1", "controllerType", "1", "platformControlls", "2", "imperialUnits", "1" };
+            "rotateTowardsPlayer", "1", "useController", "1", "controllerType", "1", "platformControlls", "2", "imperialUnits", "1" };
         for (int i = 0; i < saved.Length; i += 2)
         {
             Assert.Equal(saved[i + 1], game.Stored(saved[i]));
         }
     }
 
+    /// <summary>
+    /// settingsScript.Start hides the keys tab (and the hold-shift option) in this build, so a
+    /// player reaches neither the remapping nor its duplicate check.
+    /// </summary>
     [Fact]
-    public void AKeyIsRemappedByThePlayersPressAndEscapeCancels()
+    public void TheKeysTabStaysHiddenSoNoKeyIsRemapped()
     {
         Game game = new Game();
-        string keys = Settings("click SettingsCanvas showKeysSettings\nwait 0.1\n");
-        string output = Play(game, keys + "click KeyForward changeKey\nshow KeyForwardText\nkey Q\nclick KeyLeft changeKey\nkey Escape\nshow KeyForwardText\nshow KeyLeftText");
-        Sees(Before(output, "key Q"), "KeyForwardText", "\"...\"");
-        Sees(output, "KeyForwardText", "\"Q\"");
-        Sees(output, "KeyLeftText", "\"A\"");
-        Assert.Equal("Q", game.Stored("Forward"));
-        Assert.Null(game.Stored("Left"));
-        Sees(Play(game, keys + "show KeyForwardText"), "KeyForwardText", "\"Q\"");
+        string output = Play(game, Settings("show KeysTab\nclick KeysTab\nclick KeyForward\nkey Q\nshow KeyForwardText"));
+        Sees(output, "KeysTab", ": hidden");
+        Assert.Contains("KeysTab cannot be reached", output);
+        Assert.Contains("KeyForward cannot be reached", output);
+        Assert.Null(game.Stored("Forward"));
     }
 
     [Fact]
     public void CookieRatingAndInfoScreensOpenAndClose()
     {
         Game game = new Game().Pref("gameStartCount", 3);
-        string output = Play(game, "show CookieCanvas\nshow RatingCanvas\nclick CookieOkButton returnFromCookiesScreen\nclick RateButton rateMyGame\nclick RateButton hideRatingCanvas\n"
-            + "click InfoButton viewGameInfo\nshow InfoCanvas\nclick InfoButton returnFromInfoScreen\nshow CookieCanvas\nshow RatingCanvas\nshow InfoCanvas");
-        string boot = Before(output, "click CookieOkButton returnFromCookiesScreen");
+        string output = game.Play("wait 4\nshow CookieCanvas\nshow RatingCanvas\nclick CookieOkButton\nclick RateNowButton\nclick RateLaterButton\nwait 2\n"
+            + "click InfoButton\nshow InfoCanvas\nclick InfoBackButton\nshow CookieCanvas\nshow RatingCanvas\nshow InfoCanvas");
+        string boot = Before(output, "click CookieOkButton");
         Sees(boot, "CookieCanvas", ": active");
         Sees(boot, "RatingCanvas", ": active");
-        Sees(Before(output, "click InfoButton returnFromInfoScreen"), "InfoCanvas", ": active");
+        Sees(Before(output, "click InfoBackButton"), "InfoCanvas", ": active");
         Sees(output, "CookieCanvas", ": hidden");
         Sees(output, "RatingCanvas", ": hidden");
         Sees(output, "InfoCanvas", ": hidden");
@@ -316,11 +323,11 @@ public class MenuTests
     public void SharingPaysOncePerNetworkAndTheRewardSurvivesARestart()
     {
         Game game = new Game();
-        string output = Play(game, "click FacebookButton shareOnFacebook\nclick TwitterButton shareOnTwitter\nclick GooglePlusButton shareOnGooglePlus\nclick FacebookButton shareOnFacebook\nshow Points");
+        string output = Play(game, "click FacebookButton\nclick TwitterButton\nclick GooglePlusButton\nclick FacebookButton\nshow Points");
         Assert.Contains("Application: open http://www.facebook.com/sharer/sharer.php?u=play.google.com", output);
         Assert.Contains("Application: open http://twitter.com/intent/tweet?text=", output);
         Assert.Contains("Application: open https://plus.google.com/share?url=https://play.google.com", output);
-        Assert.Contains("FacebookButton cannot be clicked", output);
+        Assert.Contains("FacebookButton cannot be reached", output);
         Sees(output, "Points", "\"Points: 5000\"");
         output = Play(game, "show Points\nshow FacebookButton\nshow TwitterButton\nshow GooglePlusButton");
         Sees(output, "Points", "\"Points: 5000\"");
@@ -333,7 +340,7 @@ public class MenuTests
     public void BillboardOpensItsLinkExceptOnIPhoneAndExitQuits()
     {
         Game game = new Game();
-        string output = Play(game, "click Billboard openGPSspeedometer\nclick ExitButton quitGame");
+        string output = Play(game, "click Billboard\nclick ExitButton");
         Assert.Contains("Application: open https://play.google.com/store/apps/details?id=com.example.gpsspeedometer", output);
         Assert.Contains("Application: quit", output);
         Sees(game.Play("platform IPhonePlayer\nwait 4\nshow Billboard"), "Billboard", ": hidden");
@@ -343,8 +350,8 @@ public class MenuTests
     public void TooFewPointsBuyNeitherVehicleNorLevel()
     {
         Game game = new Game().Money(3000);
-        string output = Play(game, "click NextButton nextVehicle\nclick BuyButton toBuy\nclick LevelCanyon openSelectedLevel\nclick UnlockButton toBuy\n"
-            + "show Points\nshow LockedCanvas\nshow CanyonPadlock\nshow UnlockButton\nshow StartLevelButton");
+        string output = Play(game, "click NextButton\nclick BuyButton\nshow LockedCanvas\nclick PreviousButton\n" + ToLevels + "click LevelCanyon\nclick UnlockButton\n"
+            + "show Points\nshow CanyonPadlock\nshow UnlockButton\nshow StartLevelButton\nclick StartLevelButton\nwait 0.1");
         Sees(output, "Points", "\"Points: 3000\"");
         Sees(output, "LockedCanvas", ": active");
         Sees(output, "CanyonPadlock", ": active");
@@ -352,15 +359,17 @@ public class MenuTests
         Sees(output, "StartLevelButton", "not interactable");
         Assert.Null(game.Stored("bajaBought"));
         Assert.Null(game.Stored("levelCanyonbought"));
+        Assert.Contains("StartLevelButton cannot be reached", output);
+        Assert.DoesNotContain("Scene loaded: Canyon", output);
     }
 
     [Fact]
     public void ColourStopsAtBothEndsOfTheList()
     {
         Game game = new Game();
-        string up = string.Concat(Enumerable.Repeat("click ColorChange upColor\n", 4));
-        string output = Play(game, "click ColorChange downColor\nshow RangerBody\n" + up + "show RangerBody");
-        Sees(Before(output, "click ColorChange upColor"), "RangerBody", "material Red");
+        string up = string.Concat(Enumerable.Repeat("click ColorUpButton\n", 4));
+        string output = Play(game, "click ColorDownButton\nshow RangerBody\n" + up + "show RangerBody");
+        Sees(Before(output, "click ColorUpButton"), "RangerBody", "material Red");
         Sees(output, "RangerBody", "material Black");
         Assert.Equal("3", game.Stored("carMatRanger"));
     }
@@ -369,31 +378,33 @@ public class MenuTests
     public void LapCountStaysBetweenOneAndTen()
     {
         Game game = new Game().Pref("numOfLaps", 10);
-        string down = string.Concat(Enumerable.Repeat("click LevelInfo downLaps\n", 10));
-        string output = Play(game, "click LevelInfo upLaps\nshow LapsText\n" + down + "show LapsText");
-        Sees(Before(output, "click LevelInfo downLaps"), "LapsText", "\"10\"");
+        string down = string.Concat(Enumerable.Repeat("click LapsDownButton\n", 10));
+        string output = Play(game, ToLevels + "click LapsUpButton\nshow LapsText\n" + down + "show LapsText");
+        Sees(Before(output, "click LapsDownButton"), "LapsText", "\"10\"");
         Sees(output, "LapsText", "\"1\"");
         Assert.Equal("1", game.Stored("numOfLaps"));
     }
 
+    /// <summary>
+    /// A hidden control and a value that does not change call no handler.
+    /// </summary>
     [Fact]
-    public void AKeyAlreadyShownIsRefused()
+    public void AHiddenOrUnchangedControlChangesNothing()
     {
-        Game game = new Game();
-        string output = Play(game, Settings("click SettingsCanvas showKeysSettings\nwait 0.1\nclick KeyForward changeKey\nkey S\nshow KeyForwardText\nshow DuplicateMessage\nshow DuplicateKeyText\n"
-            + "click KeysComparer duplicateMessageHide\nshow DuplicateMessage"));
-        Sees(output, "KeyForwardText", "\"W\"");
-        Sees(Before(output, "click KeysComparer duplicateMessageHide"), "DuplicateMessage", ": active");
-        Sees(output, "DuplicateKeyText", "\"[S]\"");
-        Sees(output, "DuplicateMessage", ": hidden");
-        Assert.Null(game.Stored("Forward"));
+        Game game = new Game().Pref("invertX", 1);
+        string output = Play(game, Settings("set HoldShiftToRunToggle on\nset InvertXToggle on\nshow InvertXToggle"));
+        Assert.Contains("HoldShiftToRunToggle cannot be reached", output);
+        Sees(output, "InvertXToggle", ", on");
+        Assert.Null(game.Stored("holdShiftToRun"));
+        Assert.Equal("1", game.Stored("invertX"));
     }
 
     [Fact]
     public void AnUpgradeStopsAtLevelThree()
     {
         Game game = new Game().Money(10000);
-        string output = Play(game, string.Concat(Enumerable.Repeat("click MENU_CONTROLLER buyEngineUpgrade\n", 4)) + "show Points\nshow EngineLevel\nshow EngineUpgradedBar");
+        string output = Play(game, "click UpgradeButton\n" + string.Concat(Enumerable.Repeat("click EngineUpgrade\n", 4))
+ + "show Points\nshow EngineLevel\nshow EngineUpgradedBar");
         Sees(output, "Points", "\"Points: 7000\"");
         Sees(output, "EngineLevel", "\"3/3\"");
         Sees(output, "EngineUpgradedBar", "size (120.00, 33.84)");
@@ -404,34 +415,24 @@ public class MenuTests
     public void ALockedVehicleDoesNotStart()
     {
         Game game = new Game().Pref("FirstStart", 1);
-        string output = Play(game, "click MENU_CONTROLLER showHideUpgradeCanvas\nclick NextButton nextVehicle\nclick StartButton startGame\nshow MenuCamera\nshow UpgradeCanvas");
+        string output = Play(game, "click UpgradeButton\nclick NextButton\nclick StartButton\nshow MenuCamera\nshow UpgradeCanvas\nwait 3\nclick LevelSandRacer");
         Sees(output, "MenuCamera", "disabled [rotateCamera,");
         Sees(output, "UpgradeCanvas", ": active");
+        Assert.Contains("LevelSandRacer cannot be reached", output);
     }
 }
 
 /// <summary>
-/// Job 20 has no button: code calls the Steam leaderboard row, so the test calls it on the menu's
-/// row in-process.
+/// Job 20 has no button: the Steam leaderboard package fills the row, and the start's entry
+/// command does that package's part.
 /// </summary>
 public class MenuSteamRowTests
 {
     [Fact]
-    public void SteamRowShowsAnEntryAsHoursMinutesSecondsAndResetsToDashes()
+    public void SteamRowShowsAnEntryAsHoursMinutesSecondsAndDashesForNone()
     {
-        lock (typeof(Game))
-        {
-            Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-            Scenes.Register();
-            SceneManager.LoadNow(1);
-            Engine.Frame();
-            ESL_LeaderboardEntryUI row = Engine.Find("LeaderboardEntry", true).GetComponent<ESL_LeaderboardEntryUI>();
-            row.Initialize(new ESL_LeaderboardEntry("ann", "3725", 1));
-            Assert.Equal(new[] { "1", "ann", "01:02:05" }, new[] { row.RankText.text, row.PlayerNameText.text, row.ScoreText.text });
-            row.Initialize("bob", 2, "59");
-            Assert.Equal(new[] { "2", "bob", "00:00:59" }, new[] { row.RankText.text, row.PlayerNameText.text, row.ScoreText.text });
-            row.Reset();
-            Assert.Equal(new[] { "-", "-", "-" }, new[] { row.RankText.text, row.PlayerNameText.text, row.ScoreText.text });
-        }
+        string output = new Game().Play("wait 4\nentry LeaderboardEntry ann 1 3725\nshow LeaderboardEntryRank\nshow LeaderboardEntryName\nshow LeaderboardEntryScore\n"
+            + "entry LeaderboardEntry\nshow LeaderboardEntryRank\nshow LeaderboardEntryName\nshow LeaderboardEntryScore");
+        Assert.Equal(new[] { "1", "ann", "01:02:05", "-", "-", "-" }, output.Split('\n').Where(l => l.StartsWith("LeaderboardEntry")).Select(l => l.Split('"')[1]));
     }
 }

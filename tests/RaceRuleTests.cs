@@ -27,7 +27,8 @@ public class RaceRuleTests
     [Fact]
     public void RivalIsAheadByLapThenCheckpointThenDistanceAndScene7CountsTheMonsterTrucks()
     {
-        string output = Race(new Game(), "move " + Car + " 0 0 -1\nwait 0.1\nshow PositionText\n" + Through("RivalBaja", 0) + "wait 0.1\nshow PositionText\n"
+        // RivalRallyTwo is not in a Ranger's race: hidden, it touches no checkpoint.
+        string output = Race(new Game(), "move " + Car + " 0 0 -1\n" + Through("RivalRallyTwo", 0) + "wait 0.1\nshow PositionText\n" + Through("RivalBaja", 0) + "wait 0.1\nshow PositionText\n"
             + Through(Car, 0, 1) + "wait 0.1\nshow PositionText\n" + Through("RivalRanger", 0, 1, 2) + "wait 0.1\nshow PositionText");
         Assert.Equal("1/3 2/3 1/3 2/3", Positions(output));
 
@@ -55,7 +56,7 @@ public class RaceRuleTests
     [Fact]
     public void LastOfSixEarnsSixthPlacePointsWithoutACup()
     {
-        Game game = new Game().Pref("selectedVehicle", 7).Pref("numOfLaps", 1);
+        Game game = new Game().Pref("selectedVehicle", 7).Pref("arielNomadBought", 1).Pref("numOfLaps", 1);
         string rivals = string.Concat(new[] { "Ranger", "Baja", "LandRover", "RallyOne", "RallyTwo" }.Select(r => Through("Rival" + r, 0, 1, 2, 3, 0, 1)));
         string output = Race(game, rivals + Through("PlayerArielNomad(Clone)", 0, 1, 2, 3) + "wait 0.1\nshow PositionText\n" + Through("PlayerArielNomad(Clone)", 0)
             + "trigger FinishLine PlayerArielNomad(Clone)\nshow FinishPointsText\nshow GoldCup\nshow SilverCup\nshow BronzeCup");
@@ -85,7 +86,7 @@ public class RaceRuleTests
     public void KeysDriveNothingOnMobileAndTouchButtonsNothingOnWindows()
     {
         string keys = Race(new Game(), "hold W\nhold D\nwait 0.1\nshow TouchCarFL\nshow TestCarFL\nshow CrossCarFL");
-        string touch = Race(new Game(), "click LEVEL_CONTROLLER forwardPressed\nclick TouchCar pressed\nwait 0.1\nshow TouchCarFL\nshow TestCarFL\nshow CrossCarFL", before: "platform WindowsPlayer\n");
+        string touch = Race(new Game(), "down GasPedal\ndown TouchCarGas\nwait 0.1\nshow TouchCarFL\nshow TestCarFL\nshow CrossCarFL", before: "platform WindowsPlayer\n");
         foreach (string output in new[] { keys, touch })
         {
             Assert.Contains("steer 0, torque 0,", Game.Shown(output, "TouchCarFL"));

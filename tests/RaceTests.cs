@@ -12,11 +12,12 @@ public class RaceTests
     public const string Go = "click LEVEL_CONTROLLER startCountdown\nwait 4.1\n";
 
     /// <summary>
-    /// Plays the menu to the level's start line, then the commands; no script may throw.
+    /// Plays the menu to the level's start line (the garage, Start, the level's button and its
+    /// start button), then the commands; no script may throw.
     /// </summary>
     public static string Race(Game game, string commands, string level = "SandRacer", string before = "")
     {
-        string output = game.Play(before + "wait 4\nclick Level" + level + " openSelectedLevel\nclick LevelInfo startLevel\nwait 1\n" + commands);
+        string output = game.Play(before + MenuTests.Garage + MenuTests.ToLevels + "click Level" + level + "\nclick StartLevelButton\nwait 1\n" + commands);
         Assert.Contains("Scene loaded: " + level, output);
         Assert.DoesNotContain("Exception", output);
         return output;
@@ -42,13 +43,13 @@ public class RaceTests
     [Fact]
     public void RaceSetUpPlacesTheSelectedCarWithItsRivalsSettingsAndBrakes()
     {
-        Game game = new Game().Pref("selectedVehicle", 3).Pref("RallyCarOneengineUpgradeLevel", 3).Pref("carMatRallyCarOne", 1).Pref("imperialUnits", 1)
+        Game game = new Game().Pref("selectedVehicle", 3).Pref("rallyCarOneBought", 1).Pref("RallyCarOneengineUpgradeLevel", 3).Pref("carMatRallyCarOne", 3).Pref("imperialUnits", 1)
             .Saved(() => { PlayerPrefs.SetFloat("WheelSize", 2f); PlayerPrefs.SetFloat("musicVol", 0.2f); });
         string output = Race(game, "wait 0.1\nshow PlayerRallyCarOne(Clone)\nshow CarBody\nshow CarCamera\nshow WheelFL\nshow RivalRallyOne\nshow RivalRallyTwo\nshow PositionText\nshow MphLabel\nshow KmhLabel\nshow SpeedoUnits\nshow SteeringWheel\nshow Music");
         Assert.StartsWith("PlayerRallyCarOne(Clone): active, pos (0.00, 0.00, -20.00)", Game.Shown(output, "PlayerRallyCarOne(Clone)"));
         Assert.Contains("drive force 2666.6667", Game.Shown(output, "PlayerRallyCarOne(Clone)"));
         Assert.Contains("disabled [VehicleStandardInput", Game.Shown(output, "PlayerRallyCarOne(Clone)"));
-        Assert.Contains("material Blue", Game.Shown(output, "CarBody"));
+        Assert.Contains("material Black", Game.Shown(output, "CarBody"));
         Assert.StartsWith("CarCamera: hidden", Game.Shown(output, "CarCamera"));
         Assert.Contains("brake 40", Game.Shown(output, "WheelFL"));
         Assert.StartsWith("RivalRallyOne: active", Game.Shown(output, "RivalRallyOne"));
@@ -58,7 +59,7 @@ public class RaceTests
         Assert.StartsWith("KmhLabel: hidden", Game.Shown(output, "KmhLabel"));
         Assert.Contains("text \"mph\"", Game.Shown(output, "SpeedoUnits"));
         Assert.Contains("size (302.00, 302.00)", Game.Shown(output, "SteeringWheel"));
-        Assert.Contains("at volume 0.20", Game.Shown(output, "Music"));
+        Assert.Contains("playing at volume 0.20", Game.Shown(output, "Music"));
         Assert.Contains("Ads: interstitial loaded", output);
     }
 
@@ -80,13 +81,14 @@ public class RaceTests
     [Fact]
     public void TouchButtonsDriveTheTestVehicles()
     {
-        string output = Race(new Game(), "click LEVEL_CONTROLLER forwardPressed\nclick LEVEL_CONTROLLER rightPressed\nclick TouchCar pressed\nclick TouchCar pressedLeft\nwait 0.1\nshow TestCarFL\nshow CrossCarFL\nshow TouchCarFL\nclick LEVEL_CONTROLLER forwardReleased\nclick LEVEL_CONTROLLER rightReleased\nclick TouchCar notPressed\nwait 0.1\nshow TestCarFR\nshow TouchCarFR");
+        string output = Race(new Game(), "down GasPedal\ndown SteerRight\ndown TouchCarGas\ndown TouchCarLeft\nwait 0.1\nshow TestCarFL\nshow CrossCarFL\nshow TouchCarFL\nup GasPedal\nup SteerRight\nup TouchCarGas\nwait 0.1\nshow TestCarFR\nshow TouchCarFR\nclick PauseButton\ndown GasPedal");
         Assert.Contains("steer 30, torque 1800, brake 0", Game.Shown(output, "TestCarFL"));
         Assert.Contains("steer 25, torque 625", Game.Shown(output, "CrossCarFL"));
         Assert.Contains("steer -45, torque 2550", Game.Shown(output, "TouchCarFL"));
         Assert.Contains("GAS ON", output);
         Assert.Contains("steer 0, torque 0, brake 0", Game.Shown(output, "TestCarFR"));
         Assert.Contains("steer -45, torque 0", Game.Shown(output, "TouchCarFR"));
+        Assert.Contains("GasPedal cannot be reached", output);
     }
 
     [Fact]
@@ -103,7 +105,7 @@ public class RaceTests
     [Fact]
     public void TiltSteersWithTheTiltControlScheme()
     {
-        string output = Race(new Game().Pref("platformControlls", 0), "tilt 0.5\nclick LEVEL_CONTROLLER forwardPressed\nwait 0.1\nshow CrossCarFL");
+        string output = Race(new Game().Pref("platformControlls", 0), "tilt 0.5\ndown GasPedal\nwait 0.1\nshow CrossCarFL");
         Assert.Contains("steer 12.5, torque 625", Game.Shown(output, "CrossCarFL"));
     }
 
@@ -143,7 +145,7 @@ public class RaceTests
         Game game = new Game();
         string output = Race(game, Through(Car, 0) + "wait 2.5\nshow TimerText\n" + Through(Car, 1, 2, 3, 0) + "show EarnedPoints\nwait 0.1\nshow TimerText");
         Assert.Contains("text \"00:02\"", Game.Shows(output, "TimerText")[0]);
-        Assert.Matches("score 2[45]\\d\\d reported to leaderboardSandRacer", output);
+        Assert.Matches("score 2[45]\\d\\d reported to boardDunes", output);
         Assert.Contains("New best time in seconds: 2", output);
         Assert.Contains("text \"NEW BEST TIME\"", Game.Shown(output, "EarnedPoints"));
         Assert.Contains("text \"00:00\"", Game.Shown(output, "TimerText"));
@@ -154,8 +156,9 @@ public class RaceTests
     public void FinishAfterTheLastLapPaysForPlaceAndPickupsAndShowsTheEnd()
     {
         Game game = new Game().Money(1000).Pref("numOfLaps", 1);
-        string output = Race(game, Go + Through(Car, 0) + "trigger " + Car + " CoinCollider\nwait 1\n" + Through(Car, 1, 2, 3, 0) + "trigger FinishLine " + Car
-            + "\nshow FinishPointsText\nshow GoldCup\nshow EndCamera\nshow PauseButton\nshow MobileInput\nshow FinishButtons\nwait 4\nshow FinishButtons\nshow LeaderboardsButton\nshow SpeedGauge\nclick FinishLine reportScore\ntrigger EndCamera Plane\nshow Plane\nkey P\nshow Plane");
+        // The coin, once taken, is hidden and pays no more.
+        string output = Race(game, Go + Through(Car, 0) + "trigger " + Car + " CoinCollider\ntrigger " + Car + " CoinCollider\nwait 1\n" + Through(Car, 1, 2, 3, 0) + "trigger FinishLine " + Car
+            + "\nshow FinishPointsText\nshow GoldCup\nshow EndCamera\nshow PauseButton\nshow MobileInput\nshow FinishButtons\nwait 4\nshow FinishButtons\nshow LeaderboardsButton\nshow SpeedGauge\nclick LeaderboardsButton\ntrigger EndCamera Plane\nshow Plane\nkey P\nshow Plane");
         Assert.Contains("text \"Points: +600\"", Game.Shown(output, "FinishPointsText"));
         Assert.StartsWith("GoldCup: active", Game.Shown(output, "GoldCup"));
         Assert.Contains("levelFinished True", Game.Shown(output, "EndCamera"));
@@ -203,24 +206,24 @@ public class RaceTests
     [Fact]
     public void PauseMenuStopsTheRaceResumesRestartsAndQuits()
     {
-        string output = Race(new Game(), Go + Through(Car, 0) + "wait 1\nclick LEVEL_CONTROLLER menuButtonPressed\nshow PauseMenu\nshow MobileInput\nwait 1\nshow TimerText\nclick LEVEL_CONTROLLER menuButtonPressed\nshow PauseMenu\n"
-            + "click LEVEL_CONTROLLER menuButtonPressed\nclick LEVEL_CONTROLLER resumeGame\nwait 1\nshow TimerText\nshow PauseMenu\nshow MobileInput\nclick LEVEL_CONTROLLER menuButtonRestart\nwait 0.1\nshow TimerText\nclick LEVEL_CONTROLLER menuButtonQuit\nwait 0.1");
+        string output = Race(new Game(), Go + Through(Car, 0) + "wait 1\nclick PauseButton\nshow PauseMenu\nshow MobileInput\nwait 1\nshow TimerText\nclick PauseButton\nshow PauseMenu\n"
+            + "click PauseButton\nclick ResumeButton\nwait 1\nshow TimerText\nshow PauseMenu\nshow MobileInput\nclick PauseButton\nclick RestartButton\nwait 0.1\nshow TimerText\nclick PauseButton\nclick QuitButton\nwait 0.1");
         Assert.StartsWith("PauseMenu: active", Game.Shows(output, "PauseMenu")[0]);
         Assert.StartsWith("MobileInput: hidden", Game.Shows(output, "MobileInput")[0]);
         Assert.Equal(new[] { "00:01", "00:02", "00:00" }, Game.Shows(output, "TimerText").Select(l => l.Split("text \"")[1].Split('"')[0]));
         Assert.StartsWith("PauseMenu: hidden", Game.Shows(output, "PauseMenu")[1]);
         Assert.StartsWith("PauseMenu: hidden", Game.Shown(output, "PauseMenu"));
         Assert.StartsWith("MobileInput: active", Game.Shown(output, "MobileInput"));
-        // The banner shows on each pause and on the way back to the menu.
-        Assert.Equal(3, output.Split("Ads: banner shown").Length - 1);
-        Assert.Contains("Scene loaded: SandRacer", Game.After(output, "click LEVEL_CONTROLLER menuButtonRestart"));
-        Assert.Contains("Scene loaded: Menu1", Game.After(output, "click LEVEL_CONTROLLER menuButtonQuit"));
+        // The banner shows on each of the four pauses and on the way back to the menu.
+        Assert.Equal(5, output.Split("Ads: banner shown").Length - 1);
+        Assert.Contains("Scene loaded: SandRacer", Game.After(output, "click RestartButton"));
+        Assert.Contains("Scene loaded: Menu1", Game.After(output, "click QuitButton"));
     }
 
     [Fact]
     public void CamerasChangeModeCloseUpForAMomentAndFollow()
     {
-        string output = Race(new Game(), Go + "click CameraButton ChangeCam\ntrigger ActionCamTrigger " + Car + "\nshow Canvas\nshow ActionCamera\nshow CarCamera\nshow ActionCamTrigger\nwait 2.7\nshow Canvas\nwait 0.2\nshow Canvas\nshow ActionCamera\nshow CarCamera\naxis Vertical 1\nwait 1\nshow GuideCamera");
+        string output = Race(new Game(), Go + "click CameraButton\ntrigger ActionCamTrigger " + Car + "\nshow Canvas\nshow ActionCamera\nshow CarCamera\nshow ActionCamTrigger\nwait 2.7\nshow Canvas\nwait 0.2\nshow Canvas\nshow ActionCamera\nshow CarCamera\naxis Vertical 1\nwait 1\nshow GuideCamera");
         Assert.Contains("VehicleCameraController: MouseOrbit", output);
         Assert.Equal(new[] { "hidden", "hidden", "active" }, Game.Shows(output, "Canvas").Select(l => l.Split(' ')[1].TrimEnd(',')));
         Assert.Contains("enabled [Camera", Game.Shows(output, "ActionCamera")[0]);
@@ -261,7 +264,8 @@ public class RaceTests
     [Fact]
     public void RaceLeaderboardsButtonShowsTheBoards()
     {
-        string output = Race(new Game(), "click LEVEL_CONTROLLER showHideLeaderboards");
-        Assert.Contains("Play Games: signed in\nPlay Games: leaderboards", output);
+        string output = Race(new Game().Pref("numOfLaps", 1), "click LeaderboardsButton\n" + Through(Car, 0, 1, 2, 3, 0) + "trigger FinishLine " + Car + "\nwait 4\nclick LeaderboardsButton");
+        Assert.Contains("LeaderboardsButton cannot be reached", output);
+        Assert.Contains("Play Games: signed in\nPlay Games: leaderboards", Game.After(output, "wait 4"));
     }
 }

@@ -6,8 +6,20 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
+        public float fieldOfView = 60f;
+
         public void ResetAspect()
         {
+        }
+
+        /// <summary>
+        /// x and y from 0 to 1 across the view, z the distance in front of the camera.
+        /// </summary>
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = transform.InverseTransformPoint(position);
+            float height = local.z * (float)System.Math.Tan(fieldOfView * System.Math.PI / 360);
+            return new Vector3(0.5f + local.x / (height * Screen.width / Screen.height) / 2, 0.5f + local.y / height / 2, local.z);
         }
     }
 
@@ -15,8 +27,16 @@ namespace UnityEngine
     {
     }
 
+    public enum RenderMode
+    {
+        ScreenSpaceOverlay = 0,
+        WorldSpace = 2,
+    }
+
     public class Canvas : Behaviour
     {
+        public RenderMode renderMode;
+        public Camera worldCamera;
     }
 
     public class AudioClip : Object
@@ -52,6 +72,9 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public SortedDictionary<string, bool> Parameters = new SortedDictionary<string, bool>();
+
+        // Not Unity API: the methods that the events of this Animator's clips call, set by the scene.
+        public string[] events = new string[0];
 
         public void SetBool(string name, bool value)
         {

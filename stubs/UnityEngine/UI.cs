@@ -1,11 +1,32 @@
 // Stand-in for Unity's UI (UnityEngine.UI, UnityEngine.Events, UnityEngine.EventSystems): the
-// controls keep their values; a player's change through the start calls onValueChanged's listeners.
+// controls keep their values; a player's change through the start calls onValueChanged's listeners,
+// a press a button's onClick listeners, a pointer down or up an event trigger's entries.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
+    public delegate void UnityAction();
+
     public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            listeners.Add(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (UnityAction call in listeners.ToArray())
+            {
+                call();
+            }
+        }
+    }
 
     public class UnityEvent<T0>
     {
@@ -28,8 +49,31 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
+    using UnityEngine.Events;
+
     public class BaseEventData
     {
+    }
+
+    public enum EventTriggerType
+    {
+        PointerDown = 2,
+        PointerUp = 3,
+    }
+
+    public class EventTrigger : MonoBehaviour
+    {
+        public List<Entry> triggers = new List<Entry>();
+
+        public class TriggerEvent : UnityEvent<BaseEventData>
+        {
+        }
+
+        public class Entry
+        {
+            public EventTriggerType eventID;
+            public TriggerEvent callback = new TriggerEvent();
+        }
     }
 
     public class UIBehaviour : MonoBehaviour
@@ -62,6 +106,7 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
+        public UnityEvent onClick = new UnityEvent();
     }
 
     public class Toggle : Selectable
