@@ -34,6 +34,17 @@ public class MenuTests
         return output.Substring(0, output.IndexOf("> " + command + "\n"));
     }
 
+    /// <summary>
+    /// Whether each key (then its value) is saved so.
+    /// </summary>
+    static void Saved(Game game, params string[] keysAndValues)
+    {
+        for (int i = 0; i < keysAndValues.Length; i += 2)
+        {
+            Assert.Equal(keysAndValues[i + 1], game.Stored(keysAndValues[i]));
+        }
+    }
+
     public const string Garage = "wait 4\nclick CookieOkButton\nwait 1.5\n";
 
     /// <summary>
@@ -242,12 +253,8 @@ public class MenuTests
         Sees(output, "QualityButtonText", "\"HIGH\"");
         Sees(output, "HighWater", ": active");
         Sees(output, "LowWater", ": hidden");
-        string[] saved = { "antialiasingOn", "0", "bloomOn", "0", "ambientObscuranceOn", "1", "ambientOcclusionOn", "1", "colorCorrectionCurvesOn", "0", "edgeDetectionOn", "0",
-            "depthOfFieldOn", "1", "motionBlurOn", "1", "levelsQualitySettings", "2", "selectedRes", "1", "screenWidth", "1280", "screenHeight", "720" };
-        for (int i = 0; i < saved.Length; i += 2)
-        {
-            Assert.Equal(saved[i + 1], game.Stored(saved[i]));
-        }
+        Saved(game, "antialiasingOn", "0", "bloomOn", "0", "ambientObscuranceOn", "1", "ambientOcclusionOn", "1", "colorCorrectionCurvesOn", "0", "edgeDetectionOn", "0",
+            "depthOfFieldOn", "1", "motionBlurOn", "1", "levelsQualitySettings", "2", "selectedRes", "1", "screenWidth", "1280", "screenHeight", "720");
     }
 
     [Fact]
@@ -276,12 +283,8 @@ public class MenuTests
         Sees(output, "ControllerTypeText", "\"Joystick\"");
         Sees(output, "ControlsText", "\"Tilt\"");
         Sees(output, "UnitsText", "\"Imperial\"");
-        string[] saved = { "sensitivitySettings", "15", "WheelSize", "1.5", "showPickupAnim", "0", "invertX", "1", "invertY", "1", "followPlayerOnFall", "1", "seeTerrain", "1",
-            "rotateTowardsPlayer", "1", "useController", "1", "controllerType", "1", "platformControlls", "2", "imperialUnits", "1" };
-        for (int i = 0; i < saved.Length; i += 2)
-        {
-            Assert.Equal(saved[i + 1], game.Stored(saved[i]));
-        }
+        Saved(game, "sensitivitySettings", "15", "WheelSize", "1.5", "showPickupAnim", "0", "invertX", "1", "invertY", "1", "followPlayerOnFall", "1", "seeTerrain", "1",
+            "rotateTowardsPlayer", "1", "useController", "1", "controllerType", "1", "platformControlls", "2", "imperialUnits", "1");
     }
 
     /// <summary>

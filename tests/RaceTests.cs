@@ -105,7 +105,7 @@ public class RaceTests
     [Fact]
     public void TiltSteersWithTheTiltControlScheme()
     {
-        string output = Race(new Game().Pref("platformControlls", 0), "tilt 0.5\ndown GasPedal\nwait 0.1\nshow CrossCarFL");
+        string output = Race(new Game().Pref("platformControlls", 0), "tilt 0.5\ndown GasTilt\nwait 0.1\nshow CrossCarFL");
         Assert.Contains("steer 12.5, torque 625", Game.Shown(output, "CrossCarFL"));
     }
 
