@@ -33,8 +33,7 @@ public static partial class Scenes
         {
             cars[i] = Obj(Vehicles[i], null, typeof(changeVisualsScript), typeof(carUpgradeScript));
             cars[i].transform.localEulerAngles = SplashScreen.vehicleRotation;
-            // One vehicle on show; NextVehicle.Start swaps in the saved one.
-            cars[i].SetActive(i == 0);
+            // All on show in the scene; NextVehicle.Start hides all but the saved one.
             changeVisualsScript visuals = cars[i].GetComponent<changeVisualsScript>();
             visuals.vehicleName = Vehicles[i];
             visuals.carMaterials = paints;

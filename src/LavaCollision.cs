@@ -16,9 +16,11 @@ public class LavaCollision : MonoBehaviour
         if(other.CompareTag("Player"))
         {
             // Moves the root so the whole vehicle teleports when any Player-tagged collider
-            // enters, but its velocity is not cleared.
+            // enters, and stops it there.
             other.transform.root.transform.position = respawnPoint.transform.position;
             other.transform.root.transform.rotation = respawnPoint.transform.rotation;
+            other.transform.root.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            other.transform.root.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         }
     }
    

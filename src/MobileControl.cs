@@ -32,6 +32,9 @@ public class MobileControl : MonoBehaviour
     void Start()
     {
         menuComponent.gameObject.SetActive(false);
+        // A pedal or steer button held when the last race ended never sent its release.
+        verticalMovement = 0;
+        horizontalMovement = 0;
         // If the field is left empty, the scene must hold an object with exactly this name.
         if(levelController == null)
             levelController = GameObject.Find("LEVEL_CONTROLLER");
@@ -91,6 +94,9 @@ public class MobileControl : MonoBehaviour
             {
                 // Time scale 0 also stops FixedUpdate, so the car freezes while paused.
                 Time.timeScale = 0;
+                // The controls hide below, so a held pedal or steer button sends no release.
+                verticalMovement = 0;
+                horizontalMovement = 0;
                 AudioListener.pause = true;
                 levelController.GetComponent<LevelControllerScript>().pauseMenu.SetActive(true);
                 levelController.GetComponent<LevelControllerScript>().mobileInputControlls.SetActive(false);             

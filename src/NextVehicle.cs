@@ -64,9 +64,7 @@ public class NextVehicle : MonoBehaviour
         // branch, so nothing is shown or hidden here, and the array lookup below then throws.
         if (SplashScreen.vehicleSelected == 0)
         {
-            // Baja is not switched off in this branch, so it stays in whatever active state the
-            // scene gave it.
-            Ranger.SetActive(false);
+            Baja.SetActive(false);
             LandRover.SetActive(false);
             RallyCarOne.SetActive(false);
             RallyCarTwo.SetActive(false);
@@ -97,6 +95,7 @@ public class NextVehicle : MonoBehaviour
             Baja.transform.position = SplashScreen.selectedVehiclePosition;
             Baja.transform.localEulerAngles = new Vector3(x, y, z);
             costsText.text = "Costs: 3500";
+            buyButton.GetComponent<buyVehicle>().vehCost = 3500;
             // Starting is blocked first and allowed again only when the purchase flag is exactly
             // 1; the same pattern repeats for every paid vehicle.
             SplashScreen.canStart = 0;
@@ -125,6 +124,7 @@ public class NextVehicle : MonoBehaviour
             LandRover.transform.position = SplashScreen.selectedVehiclePosition;
             LandRover.transform.localEulerAngles = new Vector3(x, y, z);
             costsText.text = "Costs: 7500";
+            buyButton.GetComponent<buyVehicle>().vehCost = 7500;
             SplashScreen.canStart = 0;
             if (SplashScreen.landRoverBought == 1)
             {
@@ -137,7 +137,7 @@ public class NextVehicle : MonoBehaviour
         {
             Ranger.SetActive(false);
             LandRover.SetActive(false);
-            RallyCarOne.SetActive(false);
+            Baja.SetActive(false);
             RallyCarTwo.SetActive(false);
             monsterTruckOne.SetActive(false);
             monsterTruckTwo.SetActive(false);
@@ -148,6 +148,7 @@ public class NextVehicle : MonoBehaviour
             RallyCarOne.transform.position = SplashScreen.selectedVehiclePosition;
             RallyCarOne.transform.localEulerAngles = new Vector3(x, y, z);
             costsText.text = "Costs: 15000";
+            buyButton.GetComponent<buyVehicle>().vehCost = 15000;
             SplashScreen.canStart = 0;
             if (SplashScreen.rallyCarOneBought == 1)
             {
@@ -171,6 +172,7 @@ public class NextVehicle : MonoBehaviour
             RallyCarTwo.transform.position = SplashScreen.selectedVehiclePosition;
             RallyCarTwo.transform.localEulerAngles = new Vector3(x, y, z);
             costsText.text = "Costs: 25000";
+            buyButton.GetComponent<buyVehicle>().vehCost = 25000;
             SplashScreen.canStart = 0;
             if (SplashScreen.rallyCarTwoBought == 1)
             {
@@ -194,6 +196,7 @@ public class NextVehicle : MonoBehaviour
             monsterTruckOne.transform.position = SplashScreen.selectedVehiclePosition;
             monsterTruckOne.transform.localEulerAngles = new Vector3(x, y, z);
             costsText.text = "Costs: 35000";
+            buyButton.GetComponent<buyVehicle>().vehCost = 35000;
             SplashScreen.canStart = 0;
             if (SplashScreen.monsterTruckOneBought == 1)
             {
@@ -218,9 +221,8 @@ public class NextVehicle : MonoBehaviour
             // others at the selected spot.
             monsterTruckTwo.transform.position = SplashScreen.selectedVehiclePosition + new Vector3(0.0f, 0.0f, 1.0f);
             monsterTruckTwo.transform.localEulerAngles = new Vector3(x, y, z);
-            // Start shows 55000 and 60000 for the last two vehicles, but nextVehicle shows and
-            // charges 45000 and 50000 for them.
-            costsText.text = "Costs: 55000";
+            costsText.text = "Costs: 45000";
+            buyButton.GetComponent<buyVehicle>().vehCost = 45000;
             SplashScreen.canStart = 0;
             if (SplashScreen.monsterTruckTwoBought == 1)
             {
@@ -243,7 +245,8 @@ public class NextVehicle : MonoBehaviour
             vehicleText.text = "BOWLER";
             arielNomad.transform.position = SplashScreen.selectedVehiclePosition + new Vector3(0.0f, 0.0f, 1.0f);
             arielNomad.transform.localEulerAngles = new Vector3(x, y, z);
-            costsText.text = "Costs: 60000";
+            costsText.text = "Costs: 50000";
+            buyButton.GetComponent<buyVehicle>().vehCost = 50000;
             SplashScreen.canStart = 0;
             if (SplashScreen.arielNomadBought == 1)
             {

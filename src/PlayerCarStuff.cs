@@ -38,7 +38,7 @@ public class PlayerCarStuff : MonoBehaviour
         if (col.gameObject.tag != "LicensePlate")
         {
             // Health is checked before this hit's damage is taken. The hit that drops health to
-            // zero or below only lowers it, and the next collision of any speed destroys the car.
+            // zero only lowers it, and the next collision of any speed destroys the car.
             // The interstitial is requested again on every later collision.
             if (health <= 0)
             {
@@ -52,7 +52,7 @@ public class PlayerCarStuff : MonoBehaviour
             {
                 // Damage is impact speed divided by resistance, so 20 m/s with resistance 2 costs
                 // 10 health. Impacts of 5 m/s or less cost nothing.
-                health = health - col.relativeVelocity.magnitude / resistance;
+                health = Mathf.Max(health - col.relativeVelocity.magnitude / resistance, 0);
                 // The plate detaches at most once, because the reference is cleared afterwards and
                 // no further hit can find it.
                 if (licensePlate != null && licensePlate.GetComponent<licensePlateScript>().enteredCollider == true)

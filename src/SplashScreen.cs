@@ -58,8 +58,9 @@ public class SplashScreen : MonoBehaviour
 
 		Application.targetFrameRate = 30;
 
-		// Halves the current screen size in fullscreen; for example 1920x1080 becomes 960x540.
-		Screen.SetResolution(Screen.width / 2, Screen.height / 2, true);
+		// Halves the display's own size in fullscreen; for example 1920x1080 becomes 960x540, on
+		// every launch.
+		Screen.SetResolution(Display.main.systemWidth / 2, Display.main.systemHeight / 2, true);
 
 		
 		// Money comes from ZPlayerPrefs with the true argument, not plain PlayerPrefs, so it must

@@ -29,11 +29,11 @@ public class savingLoading : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Stores 0 under "MONEY" whatever the current points are.
+	/// Stores the current points under "MONEY".
 	/// </summary>
 	public static void saveAllInformation()
 	{
-		ZPlayerPrefs.SetInt("MONEY", 0);
+		ZPlayerPrefs.SetInt("MONEY", SplashScreen.globalPoints);
 	}
 
 	public void getPoints()

@@ -12,5 +12,7 @@ public class BootTests
         Assert.Contains("Application: target frame rate 30", output);
         Assert.Contains("Screen: 960x540", output);
         Assert.Equal("3", game.Stored("gameStartCount"));
+        // The next launch starts at the halved size and halves the display's again.
+        Assert.Contains("Screen: 960x540", game.Play("wait 0.1"));
     }
 }

@@ -98,6 +98,14 @@ public class MenuTests
         Sees(output, "CostsText", "\"Costs: 3500\"");
         Sees(output, "Baja", ": active, pos (3.21, 6.30, -7.28)");
         Sees(output, "RallyCarOne", ": hidden");
+
+        // Whichever vehicle is saved, it alone is shown, at the price the carousel charges.
+        foreach (int saved in new[] { 0, 3, 6 })
+        {
+            output = Play(new Game().Pref("selectedVehicle", saved), "show Baja\nshow CostsText");
+            Sees(output, "Baja", ": hidden");
+        }
+        Sees(output, "CostsText", "\"Costs: 45000\"");
     }
 
     [Fact]

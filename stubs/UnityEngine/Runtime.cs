@@ -1,4 +1,4 @@
-// Stand-in for Unity's runtime services: Time, Input (fed by the start), Application, Screen,
+// Stand-in for Unity's runtime services: Time, Input (fed by the start), Application, Display, Screen,
 // QualitySettings, RenderSettings, Resources, Debug, PlayerPrefs (a plain text file) and WWW.
 using System;
 using System.Collections.Generic;
@@ -128,15 +128,35 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// The player's display: 1920x1080.
+    /// </summary>
+    public class Display
+    {
+        public static Display main = new Display();
+        public int systemWidth = 1920;
+        public int systemHeight = 1080;
+    }
+
+    /// <summary>
+    /// The size last set is kept (in PlayerPrefs), and the next launch starts at it.
+    /// </summary>
     public static class Screen
     {
-        public static int width = 1920;
-        public static int height = 1080;
+        public static int width
+        {
+            get { return PlayerPrefs.GetInt("Screen width", Display.main.systemWidth); }
+        }
+
+        public static int height
+        {
+            get { return PlayerPrefs.GetInt("Screen height", Display.main.systemHeight); }
+        }
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Screen.width = width;
-            Screen.height = height;
+            PlayerPrefs.SetInt("Screen width", width);
+            PlayerPrefs.SetInt("Screen height", height);
             Debug.Log("Screen: " + width + "x" + height + (fullscreen ? " fullscreen" : ""));
         }
     }
