@@ -153,8 +153,8 @@ public class LevelControllerScript : MonoBehaviour
         currentPos = 1;
         for (int i = 0; i < AICars.Length; i++)
         {
-            float ai_distanceToPlayer = Vector3.Distance(AICars[i].position, AICars[i].GetComponent<LapsAI>().checkpointA[AICars[i].GetComponent<LapsAI>().currentCheckpoint].position);
-            float player_distanceToPlayer = Vector3.Distance(selectedCar.transform.position, Laps.checkpointA[Laps.currentCheckpoint].position);
+            float ai_distanceToCheckpoint = Vector3.Distance(AICars[i].position, AICars[i].GetComponent<LapsAI>().checkpointA[AICars[i].GetComponent<LapsAI>().currentCheckpoint].position);
+            float player_distanceToCheckpoint = Vector3.Distance(selectedCar.transform.position, Laps.checkpointA[Laps.currentCheckpoint].position);
 
             var ai_CP = AICars[i].GetComponent<LapsAI>().aiCp;
             var p_CP = Laps.playerCp;
@@ -172,7 +172,7 @@ public class LevelControllerScript : MonoBehaviour
                 {
                     AICars[i].GetComponent<rivalCarVariables>().ahaedOfPlayer = true;
                 }
-                else if (ai_distanceToPlayer < player_distanceToPlayer && ai_CP == p_CP)
+                else if (ai_distanceToCheckpoint < player_distanceToCheckpoint && ai_CP == p_CP)
                 {
                     AICars[i].GetComponent<rivalCarVariables>().ahaedOfPlayer = true;
                 }

@@ -66,7 +66,7 @@ public class levelFinished : MonoBehaviour
         mainCam.GetComponent<AudioListener>().enabled = true;
         // The balance is read once and each placing branch adds its reward to it before saving
         // back under the same key.
-        int i = ZPlayerPrefs.GetInt("MONEY", 0, true);
+        int points = ZPlayerPrefs.GetInt("MONEY", 0, true);
         
 
         // Only positions 1 to 3 show a cup; positions 4 to 6 still earn points. A position above 6
@@ -76,51 +76,51 @@ public class levelFinished : MonoBehaviour
             // Example: firstPlace 100 and additionalPoints 20 show "Points: +120" and raise the
             // balance by 120.
             pointsEarnedText.text = "Points: +" + (firstPlace + additionalPoints);
-            i = i + firstPlace + additionalPoints;
-            ZPlayerPrefs.SetInt("MONEY", i);
+            points = points + firstPlace + additionalPoints;
+            ZPlayerPrefs.SetInt("MONEY", points);
             goldCup.SetActive(true);
             mainCam.GetComponent<Animator>().SetBool("levelFinished", true);
         }
         if (levelController.GetComponent<LevelControllerScript>().currentPos == 2)
         {
             pointsEarnedText.text = "Points: +" + (secondPlace + additionalPoints);
-            i = i + secondPlace + additionalPoints;
-            ZPlayerPrefs.SetInt("MONEY", i);
+            points = points + secondPlace + additionalPoints;
+            ZPlayerPrefs.SetInt("MONEY", points);
             silverCup.SetActive(true);
             mainCam.GetComponent<Animator>().SetBool("levelFinished", true);
         }
         if (levelController.GetComponent<LevelControllerScript>().currentPos == 3)
         {
             pointsEarnedText.text = "Points: +" + (thirdPlace + additionalPoints);
-            i = i + thirdPlace + additionalPoints;
-            ZPlayerPrefs.SetInt("MONEY", i);
+            points = points + thirdPlace + additionalPoints;
+            ZPlayerPrefs.SetInt("MONEY", points);
             bronzeCup.SetActive(true);
             mainCam.GetComponent<Animator>().SetBool("levelFinished", true);
         }
         if (levelController.GetComponent<LevelControllerScript>().currentPos == 4)
         {
             pointsEarnedText.text = "Points: +" + (fourthPlace + additionalPoints);
-            i = i + fourthPlace + additionalPoints;
-            ZPlayerPrefs.SetInt("MONEY", i);
+            points = points + fourthPlace + additionalPoints;
+            ZPlayerPrefs.SetInt("MONEY", points);
         }
         if (levelController.GetComponent<LevelControllerScript>().currentPos == 5)
         {
             pointsEarnedText.text = "Points: +" + (fifthPlace + additionalPoints);
-            i = i + fifthPlace + additionalPoints;
-            ZPlayerPrefs.SetInt("MONEY", i);
+            points = points + fifthPlace + additionalPoints;
+            ZPlayerPrefs.SetInt("MONEY", points);
         }
         if (levelController.GetComponent<LevelControllerScript>().currentPos == 6)
         {
             pointsEarnedText.text = "Points: +" + (sixthPlace + additionalPoints);
-            i = i + sixthPlace + additionalPoints;
-            ZPlayerPrefs.SetInt("MONEY", i);
+            points = points + sixthPlace + additionalPoints;
+            ZPlayerPrefs.SetInt("MONEY", points);
         }
 
         pointsEarnedText.GetComponent<Animator>().enabled = true;
         airHorn.Play();
         // The finish buttons appear four seconds later, after the camera animation has had time to
         // play.
-        StartCoroutine(lfb());
+        StartCoroutine(showFinishButtons());
         // Setting counting to 0 freezes the race timer at the finish time.
         levelController.GetComponent<levelTimer>().counting = 0;
 
@@ -130,7 +130,7 @@ public class levelFinished : MonoBehaviour
 
     }
 
-    IEnumerator lfb()
+    IEnumerator showFinishButtons()
     {
         yield return new WaitForSeconds(4);
         levelController.GetComponent<LevelControllerScript>().showLeaderboardsButton.SetActive(true);
