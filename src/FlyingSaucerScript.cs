@@ -14,8 +14,7 @@ public class FlyingSaucerScript : MonoBehaviour
 	private void Start()
 	{
 		// Range(0, 10) excludes 10, so 5 comes up one run in ten.
-		int num = Random.Range(0, 10);
-		if (num == 5)
+		if (Random.Range(0, 10) == 5)
 		{
 			StartCoroutine(flySaucer());
 			print("Aliens are coming");

@@ -26,9 +26,7 @@ public class changeVisualsScript : MonoBehaviour {
             }
             else
             {
-                Color theColor;
-                theColor = bodyColor[selectedMaterial];
-                body.GetComponent<Renderer>().material.SetColor("_Color", theColor);
+                body.GetComponent<Renderer>().material.SetColor("_Color", bodyColor[selectedMaterial]);
             }
 
         }
@@ -42,9 +40,7 @@ public class changeVisualsScript : MonoBehaviour {
             }
             else
             {
-                Color theColor;
-                theColor = bodyColor[Random.Range(0, bodyColor.Length)];
-                body.GetComponent<Renderer>().material.SetColor("_Color", theColor);
+                body.GetComponent<Renderer>().material.SetColor("_Color", bodyColor[Random.Range(0, bodyColor.Length)]);
             }
 
 
@@ -75,9 +71,7 @@ public class changeVisualsScript : MonoBehaviour {
             if (selectedMaterial < bodyColor.Length - 1)
             {
                 selectedMaterial++;
-                Color theColor;
-                theColor = bodyColor[selectedMaterial];
-                body.GetComponent<Renderer>().material.SetColor("_Color", theColor);
+                body.GetComponent<Renderer>().material.SetColor("_Color", bodyColor[selectedMaterial]);
                 PlayerPrefs.SetInt("carMat" + vehicleName, selectedMaterial);
             }
         }
@@ -104,9 +98,7 @@ public class changeVisualsScript : MonoBehaviour {
             if (selectedMaterial > 0)
             {
                 selectedMaterial--;
-                Color theColor;
-                theColor = bodyColor[selectedMaterial];
-                body.GetComponent<Renderer>().material.SetColor("_Color", theColor);
+                body.GetComponent<Renderer>().material.SetColor("_Color", bodyColor[selectedMaterial]);
                 PlayerPrefs.SetInt("carMat" + vehicleName, selectedMaterial);
             }
         }

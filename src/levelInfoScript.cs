@@ -40,7 +40,7 @@ public class levelInfoScript : MonoBehaviour
         else
         {
             // Stored time is split as hh:mm:ss by 3600 and 60; for example 3725 gives 01:02:05.
-            lapTimeText.text = "Best: " + string.Format("{0:00}:{1:00}:{2:00}", int.Parse(bestTime.ToString())/ 3600, (int.Parse(bestTime.ToString()) / 60) % 60, int.Parse(bestTime.ToString()) % 60);
+            lapTimeText.text = "Best: " + string.Format("{0:00}:{1:00}:{2:00}", bestTime / 3600, (bestTime / 60) % 60, bestTime % 60);
         }
     }
 
@@ -67,7 +67,7 @@ public class levelInfoScript : MonoBehaviour
         }
         else
         {
-            lapTimeText.text = "Best: " + string.Format("{0:00}:{1:00}:{2:00}", int.Parse(bestTime.ToString()) / 3600, (int.Parse(bestTime.ToString()) / 60) % 60, int.Parse(bestTime.ToString()) % 60);
+            lapTimeText.text = "Best: " + string.Format("{0:00}:{1:00}:{2:00}", bestTime / 3600, (bestTime / 60) % 60, bestTime % 60);
         }
     }
 

@@ -16,20 +16,20 @@ public class rivalCarVariables : MonoBehaviour
 
 	private void Start()
 	{
-		prevCoordinates = new Vector3(base.gameObject.transform.position.x, base.gameObject.transform.position.y, base.gameObject.transform.position.z);
+		prevCoordinates = transform.position;
 		StartCoroutine(hasCrashed());
 	}
 
 	private IEnumerator hasCrashed()
 	{
 		yield return new WaitForSeconds(4f);
-		currentCoordinates = new Vector3(base.gameObject.transform.position.x, base.gameObject.transform.position.y, base.gameObject.transform.position.z);
+		currentCoordinates = transform.position;
 		if (Vector3.Distance(prevCoordinates, currentCoordinates) < 3f)
 		{
 			// Places the car 2 above and 3 behind the tracker in world z, upright, facing the
 			// tracker's yaw.
-			base.gameObject.transform.position = new Vector3(carTrackerObjectLocation.transform.position.x, carTrackerObjectLocation.transform.position.y + 2f, carTrackerObjectLocation.transform.position.z - 3f);
-			base.gameObject.transform.localEulerAngles = new Vector3(0f, carTrackerObjectLocation.transform.eulerAngles.y, 0f);
+			transform.position = new Vector3(carTrackerObjectLocation.transform.position.x, carTrackerObjectLocation.transform.position.y + 2f, carTrackerObjectLocation.transform.position.z - 3f);
+			transform.localEulerAngles = new Vector3(0f, carTrackerObjectLocation.transform.eulerAngles.y, 0f);
 		}
 		// Compares against the last check, so each 4-second window is judged on its own.
 		prevCoordinates = currentCoordinates;
